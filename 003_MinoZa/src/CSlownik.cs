@@ -10,7 +10,7 @@ using System.Collections.Generic;
 using System.Xml.Serialization;
 
 using LanraTro.Classes;
-using WELNETRAResources;
+using GWOPResources;
 
 namespace MinoZa
 {

@@ -4,7 +4,7 @@ using System.Data;
 using System.Windows.Forms;
 using System.Resources;
 using System.Threading;
-using WELNETRAResources;
+using GWOPResources;
 
 namespace MinoZa
 {

@@ -4,7 +4,7 @@ using GWOPObj;
 using System.Windows.Forms;
 using GWOPCtx;
 
-using GWOPDictionaries;
+using GWPBaseObj;
 
 using GWOPForms;
 using MinoZa;
@@ -138,7 +138,6 @@ namespace GWOPApp
                 securitySettings.OwnerPassword = "OWNER_PASSWORD";
 
                 // Restrict some rights.
-                securitySettings.PermitAccessibilityExtractContent = false;
                 securitySettings.PermitAnnotations = false;
                 securitySettings.PermitAssembleDocument = false;
                 securitySettings.PermitExtractContent = false;

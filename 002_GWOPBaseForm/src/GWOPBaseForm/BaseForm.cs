@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using OMErrorHelper;
 using LorlaFenEngine;
 using System.Reflection;
-using GWOPUtils;
 
 
 using GWPBaseObj;

@@ -1,0 +1,8 @@
+using System.ComponentModel;
+
+namespace GWOPRap
+{
+    public class CachedcrpWniosekOPlatnosc : Component
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace GWOPForms.Properties
+{
+    internal class Resources
+    {
+    }
+}

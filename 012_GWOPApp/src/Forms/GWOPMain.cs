@@ -1,0 +1,12 @@
+using GWOPBaseForm;
+using GWOPCtx;
+
+namespace GWOPApp.Forms
+{
+    public class GWOPMain : BaseForm
+    {
+        public GWOPMain(CAppContext ctx) : base(ctx, true)
+        {
+        }
+    }
+}
