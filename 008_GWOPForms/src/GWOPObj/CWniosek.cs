@@ -11,7 +11,7 @@ namespace GWOPObj
     /// </summary>
     [Serializable]
     [XmlRoot("WNIOSEK")]
-    public class CWniosek : CWniosekBase
+    public partial class CWniosek : CWniosekBase
     {
         public enum TypeOfRow6 { Integer, Decimal, Percent }
 
@@ -51,7 +51,6 @@ namespace GWOPObj
         public void Zal2_8_Uzytkownika_Usuń(CZal2_8Pozycja pozycja) { throw new NotImplementedException(); }
         public void Zal2_6_Dodatkowe_Dodaj() { throw new NotImplementedException(); }
         public void Zal2_6_Dodatkowe_Usuń(CZal2_6Pozycja pozycja) { throw new NotImplementedException(); }
-        public bool SprawdzCzyIsniejaPozycjeZestawieniaDokumentow() { throw new NotImplementedException(); }
 
         public static List<CError> Sprawdz(CWniosek wniosek, Type beneficjent, Type projekt, Type finanse, Type harmonogram,
                                            Type informacje, Type instytucje, Type zalaczniki, Type zalacznik2, ref List<CError> errors)
