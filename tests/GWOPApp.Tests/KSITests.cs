@@ -1,0 +1,148 @@
+using System;
+using System.Data;
+using System.IO;
+using GWOPCtx;
+using GWOPObj;
+using MinoZa;
+using Xunit;
+
+namespace GWOPApp.Tests
+{
+    public class KSITests
+    {
+        const string Dz61 = "6.1 Poprawa dostępu do zatrudnienia oraz wspieranie aktywności zawodowej w regionie";
+        const string W1 = "Liczba osób, które zakończyły udział w projektach realizowanych w ramach Działania";
+        const string W2 = "Liczba osób, które uzyskały zatrudnienie w okresie do 3 miesięcy po zakończeniu udziału w projekcie";
+
+        static readonly CSlowniki slowniki = new CSlowniki();
+
+        static string Plik(string ext)
+        {
+            return Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ext);
+        }
+
+        static CZal2_6Pozycja Poz(string nazwa, string wdw, string mr, string mp)
+        {
+            return new CZal2_6Pozycja { Nazwa = nazwa, WDW_Gui = wdw, Mr_K_Gui = mr, Mr_M_Gui = mr, Mr_O_Gui = mr, Mp_K_Gui = mp, Mp_M_Gui = mp, Mp_O_Gui = mp, SRW_Gui = "50" };
+        }
+
+        static CWniosek Wniosek()
+        {
+            CWniosek w = new CWniosek();
+            w.PROJEKT_PRIORYTET = "Priorytet VI Rynek pracy otwarty dla wszystkich";
+            w.PROJEKT_DZIALANIE = Dz61;
+            w.Pozycje_Zal2_6.Add(Poz(W1, "100", "10", "50"));
+            w.Pozycje_Zal2_6.Add(Poz(W2, "40", "4", "20"));
+            return w;
+        }
+
+        static DataTable Wskazniki(string dzialanie)
+        {
+            return CDictionariesUtils.FiltrujWskazniki(slowniki.DajSlownik("dzialania").ELEM(dzialanie, false), slowniki.DajSlownik("wskaznikiPOKL"));
+        }
+
+        [Fact]
+        public void EksportDoKSI_ZapisujeKodyZeSlownikow()
+        {
+            string plik = Plik(".xml");
+            COperacje.EksportDoKSI(plik, Wniosek(), slowniki);
+            string xml = File.ReadAllText(plik);
+            Assert.Contains("<PRIORYTET KOD=\"POKL.06\">", xml);
+            Assert.Contains("<DZIALANIE KOD=\"POKL.06.01\">", xml);
+            Assert.Contains("KOD=\"6.1.1\"", xml);
+            Assert.Contains("KOD=\"6.1.2\"", xml);
+        }
+
+        [Theory]
+        [InlineData("priorytet", "KSI - Brak priorytetu")]
+        [InlineData("dzialanie", "KSI - Brak działania")]
+        [InlineData("wskaznik", "KSI - Brak kodu wskaźnika: Inny")]
+        public void EksportDoKSI_OdrzucaBrakujacaWartosc(string brak, string komunikat)
+        {
+            CWniosek w = Wniosek();
+            if (brak == "priorytet") w.PROJEKT_PRIORYTET = "";
+            if (brak == "dzialanie") w.PROJEKT_DZIALANIE = "";
+            if (brak == "wskaznik") w.Pozycje_Zal2_6[1].Nazwa = "Inny";
+            string plik = Plik(".xml");
+            Exception ex = Assert.ThrowsAny<Exception>(() => COperacje.EksportDoKSI(plik, w, slowniki));
+            Assert.StartsWith(komunikat, ex.Message);
+            Assert.False(File.Exists(plik));
+        }
+
+        [Fact]
+        public void EksportIImportWskaznikowPOKL()
+        {
+            string plik = Plik(".xml");
+            COperacje.EksportWskaznikiPOKL(plik, Wniosek());
+            CWniosek nowy = new CWniosek();
+            Assert.True(COperacje.ImportWskaznikiPOKL(plik, nowy, Wskazniki(Dz61)));
+            Assert.True(nowy.WskaznikiPOKLWczytano);
+            Assert.Equal(2, nowy.Pozycje_Zal2_6.Count);
+            CZal2_6Pozycja p = nowy.Pozycje_Zal2_6[1];
+            Assert.Equal(new[] { "2", W2, "40", "4", "4", "4", "20", "20", "20", "50" },
+                new[] { p.Lp, p.Nazwa, p.WDW_Gui, p.Mr_K_Gui, p.Mr_M_Gui, p.Mr_O_Gui, p.Mp_K_Gui, p.Mp_M_Gui, p.Mp_O_Gui, p.SRW_Gui });
+        }
+
+        /// <summary>Bierze tylko wskaźniki z tabeli filtru; bez pasujących zwraca false i nic nie zmienia.</summary>
+        [Theory]
+        [InlineData(true, false)]
+        [InlineData(false, false)]
+        [InlineData(true, true)]
+        [InlineData(false, true)]
+        public void ImportWskaznikow_FiltrWskaznikow(bool pasuje, bool historia)
+        {
+            string plik = Plik(".xml");
+            COperacje.EksportWskaznikiPOKL(plik, Wniosek());
+            DataTable dt = Wskazniki(pasuje ? Dz61 : "7.1 Rozwój i upowszechnienie aktywnej integracji");
+            if (pasuje) dt.Rows.RemoveAt(0);
+            CWniosek nowy = new CWniosek();
+            nowy.Pozycje_Zal2_6.Add(Poz(W2, "", "", ""));
+            bool wynik = historia ? COperacje.ImportHistoriaWskaznikiPOKL(plik, nowy, dt) : COperacje.ImportWskaznikiPOKL(plik, nowy, dt);
+            Assert.Equal(pasuje, wynik);
+            Assert.Equal(pasuje, nowy.WskaznikiPOKLWczytano);
+            Assert.Single(nowy.Pozycje_Zal2_6);
+            Assert.Equal(pasuje ? "20" : "", nowy.Pozycje_Zal2_6[0].Mp_O_Gui);
+        }
+
+        [Fact]
+        public void ImportHistorii_PrzenosiTylkoMp()
+        {
+            string plik = Plik(".xml");
+            COperacje.EksportWskaznikiPOKL(plik, Wniosek());
+            CWniosek nowy = Wniosek();
+            foreach (CZal2_6Pozycja p in nowy.Pozycje_Zal2_6) { p.Mr_O_Gui = "7"; p.Mp_K_Gui = p.Mp_M_Gui = p.Mp_O_Gui = "0"; }
+            Assert.True(COperacje.ImportHistoriaWskaznikiPOKL(plik, nowy, Wskazniki(Dz61)));
+            Assert.Equal(new[] { "50", "50", "50", "7", "100" },
+                new[] { nowy.Pozycje_Zal2_6[0].Mp_K_Gui, nowy.Pozycje_Zal2_6[0].Mp_M_Gui, nowy.Pozycje_Zal2_6[0].Mp_O_Gui, nowy.Pozycje_Zal2_6[0].Mr_O_Gui, nowy.Pozycje_Zal2_6[0].WDW_Gui });
+        }
+
+        [Theory]
+        [InlineData("wniosek_aplikacyjny.xml")]
+        [InlineData("wniosek_aplikacyjny.zip")]
+        [InlineData("")]
+        public void ImportWnioskuAplikacyjnego(string nazwa)
+        {
+            string plik = nazwa.Length > 0
+                ? Path.Combine(Path.GetDirectoryName(new Uri(typeof(KSITests).Assembly.CodeBase).LocalPath), @"../../../Dane", nazwa)
+                : Plik(".txt");
+            if (nazwa.Length == 0) File.WriteAllText(plik, "to nie jest wniosek");
+
+            CAppContext ctx = new CAppContext();
+            ctx.Slowniki = slowniki;
+            ctx.Wniosek = new CWniosek();
+            using (GWOPApp.Forms.GWOPMain main = new GWOPApp.Forms.GWOPMain(ctx))
+            {
+                if (nazwa.Length == 0)
+                {
+                    Exception ex = Assert.ThrowsAny<Exception>(() => COperacje.ImportWnioskuAplikacyjnego(plik, ctx));
+                    Assert.Contains("Generatorze Wniosków Aplikacyjnych", ex.Message);
+                    return;
+                }
+                COperacje.ImportWnioskuAplikacyjnego(plik, ctx);
+                Assert.Equal(Dz61, ctx.Wniosek.PROJEKT_DZIALANIE);
+                Assert.Equal(new[] { "1", W1, "100", "2", W2, "40" }, new[] { ctx.Wniosek.Pozycje_Zal2_6[0].Lp, ctx.Wniosek.Pozycje_Zal2_6[0].Nazwa, ctx.Wniosek.Pozycje_Zal2_6[0].WDW_Gui,
+                    ctx.Wniosek.Pozycje_Zal2_6[1].Lp, ctx.Wniosek.Pozycje_Zal2_6[1].Nazwa, ctx.Wniosek.Pozycje_Zal2_6[1].WDW_Gui });
+            }
+        }
+    }
+}
