@@ -226,12 +226,13 @@ namespace GWOPApp
             try
             {
 
-                appCtx.Wniosek = GWAImport.ImportWnioskuAplikacyjnegoXML_or_Zip(FileName);
+                CWniosek wniosek = GWAImport.ImportWnioskuAplikacyjnegoXML_or_Zip(FileName);
 
-                if (appCtx.Wniosek == null)
+                if (wniosek == null)
                 {
                     throw new Exception("Błąd w czasie importu danych! " + Environment.NewLine + "Pradopodobnie wybrano plik który nie został utworzony w Generatorze Wniosków Aplikacyjnych.");
                 }
+                appCtx.Wniosek = wniosek;
 
                 CError err = new CError("label7", "", "", typeof(Projekt));
             

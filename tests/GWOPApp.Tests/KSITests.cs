@@ -83,17 +83,20 @@ namespace GWOPApp.Tests
                 new[] { p.Lp, p.Nazwa, p.WDW_Gui, p.Mr_K_Gui, p.Mr_M_Gui, p.Mr_O_Gui, p.Mp_K_Gui, p.Mp_M_Gui, p.Mp_O_Gui, p.SRW_Gui });
         }
 
-        /// <summary>Bierze tylko wskaźniki z tabeli filtru; bez pasujących zwraca false i nic nie zmienia.</summary>
+        /// <summary>Bierze tylko wskaźniki z tabeli filtru; bez pasujących (albo z pliku, który nie jest XML-em) zwraca false i nic nie zmienia.</summary>
         [Theory]
-        [InlineData(true, false)]
-        [InlineData(false, false)]
-        [InlineData(true, true)]
-        [InlineData(false, true)]
-        public void ImportWskaznikow_FiltrWskaznikow(bool pasuje, bool historia)
+        [InlineData("tylkoW2", false)]
+        [InlineData("inneDzialanie", false)]
+        [InlineData("zlyPlik", false)]
+        [InlineData("tylkoW2", true)]
+        [InlineData("inneDzialanie", true)]
+        public void ImportWskaznikow_FiltrWskaznikow(string przypadek, bool historia)
         {
             string plik = Plik(".xml");
             COperacje.EksportWskaznikiPOKL(plik, Wniosek());
-            DataTable dt = Wskazniki(pasuje ? Dz61 : "7.1 Rozwój i upowszechnienie aktywnej integracji");
+            if (przypadek == "zlyPlik") File.WriteAllText(plik, "to nie jest plik wskaźników");
+            bool pasuje = przypadek == "tylkoW2";
+            DataTable dt = Wskazniki(przypadek == "inneDzialanie" ? "7.1 Rozwój i upowszechnienie aktywnej integracji" : Dz61);
             if (pasuje) dt.Rows.RemoveAt(0);
             CWniosek nowy = new CWniosek();
             nowy.Pozycje_Zal2_6.Add(Poz(W2, "", "", ""));
@@ -136,6 +139,7 @@ namespace GWOPApp.Tests
                 {
                     Exception ex = Assert.ThrowsAny<Exception>(() => COperacje.ImportWnioskuAplikacyjnego(plik, ctx));
                     Assert.Contains("Generatorze Wniosków Aplikacyjnych", ex.Message);
+                    Assert.NotNull(ctx.Wniosek);
                     return;
                 }
                 COperacje.ImportWnioskuAplikacyjnego(plik, ctx);

@@ -106,7 +106,15 @@ namespace GWOPImpExp
         private static bool Wczytaj(string fileName, CWniosek wniosek, DataTable dt, bool tylkoHistoria)
         {
             XmlDocument doc = new XmlDocument();
-            doc.Load(fileName);
+            try
+            {
+                doc.Load(fileName);
+            }
+            catch (XmlException)
+            {
+                // plik, który nie jest XML-em, nie zawiera żadnego wskaźnika
+                return false;
+            }
 
             bool wczytano = false;
             foreach (XmlElement el in doc.SelectNodes("/WSKAZNIKI_POKL/WSKAZNIK"))
