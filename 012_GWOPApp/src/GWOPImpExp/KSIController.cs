@@ -20,13 +20,13 @@ namespace GWOPImpExp
         /// </summary>
         public static void EksportDoKSI(string fileName, CWniosek wniosek, CSlowniki slowniki)
         {
-            CSlownikElement priorytet = DajElement(slowniki.DajSlownik("priorytety"), wniosek.PROJEKT_PRIORYTET);
+            CSlownikElement priorytet = slowniki.DajSlownik("priorytety").ELEM(wniosek.PROJEKT_PRIORYTET, false);
             if (priorytet == null)
             {
                 throw new Exception("KSI - Brak priorytetu projektu.");
             }
 
-            CSlownikElement dzialanie = DajElement(slowniki.DajSlownik("dzialania"), wniosek.PROJEKT_DZIALANIE);
+            CSlownikElement dzialanie = slowniki.DajSlownik("dzialania").ELEM(wniosek.PROJEKT_DZIALANIE, false);
             if (dzialanie == null)
             {
                 throw new Exception("KSI - Brak działania projektu.");
@@ -176,18 +176,6 @@ namespace GWOPImpExp
                     {
                         return wiersz;
                     }
-                }
-            }
-            return null;
-        }
-
-        private static CSlownikElement DajElement(CSlownik slownik, string nazwa)
-        {
-            foreach (CSlownikElement element in slownik.ELEMS)
-            {
-                if (element.NAZWA == nazwa)
-                {
-                    return element;
                 }
             }
             return null;
