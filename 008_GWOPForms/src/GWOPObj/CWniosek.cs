@@ -96,10 +96,56 @@ namespace GWOPObj
                 m_lPozycjeZal26Dodatkowe[i].Lp = (iWidoczne + i + 1).ToString();
         }
 
+        /// <summary>
+        /// Sprawdza kompletność wniosku: priorytet i działanie projektu oraz, przy włączonym
+        /// załączniku 2, puste komórki tabel 7 i 8 (gdy nie są oznaczone "nie dotyczy"). Każdy brak
+        /// trafia do errors jako CError z kontrolką i formularzem, które go pokazują; zwraca errors.
+        /// </summary>
         public static List<CError> Sprawdz(CWniosek wniosek, Type beneficjent, Type projekt, Type finanse, Type harmonogram,
                                            Type informacje, Type instytucje, Type zalaczniki, Type zalacznik2, ref List<CError> errors)
         {
-            throw new NotImplementedException();
+            if (wniosek.PROJEKT_PRIORYTET.Length == 0)
+                errors.Add(new CError("cbPriorytet", "WNIOSEK - Brak priorytetu projektu", "Wybierz priorytet", projekt));
+            if (wniosek.PROJEKT_DZIALANIE.Length == 0)
+                errors.Add(new CError("cbDzialanie", "WNIOSEK - Brak działania projektu", "Wybierz działanie", projekt));
+
+            if (!wniosek.FLAGA_ZALACZNIK2)
+                return errors;
+
+            if (!wniosek.Zal2_Dostepne_7)
+            {
+                SprawdzZal26(wniosek.Pozycje_Zal2_6_TylkoWidoczne, "dg_6", zalacznik2, errors);
+                SprawdzZal26(wniosek.Pozycje_Zal2_6_Dodatkowe, "dg_6_Bottom", zalacznik2, errors);
+            }
+            if (!wniosek.Zal2_8_NieDotyczy)
+            {
+                SprawdzZal28(wniosek.Pozycje_Zal2_8, "dgEfektywnoscZatrudnieniowa", zalacznik2, errors);
+                SprawdzZal28(wniosek.Pozycje_Zal2_8_Uzytkownika, "dg_8_WskaznikiUzytkownika", zalacznik2, errors);
+            }
+            return errors;
+        }
+
+        private static void SprawdzZal26(List<CZal2_6Pozycja> pozycje, string kontrolka, Type zalacznik2, List<CError> errors)
+        {
+            foreach (CZal2_6Pozycja p in pozycje)
+            {
+                bool bBrak = p.Row.Dodatkowy && p.Nazwa.Length == 0;
+                foreach (string wartosc in new string[] { p.WDW_Gui, p.Mr_K_Gui, p.Mr_M_Gui, p.Mr_O_Gui, p.Mp_K_Gui, p.Mp_M_Gui, p.Mp_O_Gui })
+                    bBrak |= wartosc.Length == 0;
+                if (bBrak)
+                    errors.Add(new CError(kontrolka, "WNIOSEK - Brak wartości w tabeli 7 załącznika 2, wiersz " + p.Lp,
+                                          "Uzupełnij wiersz " + p.Lp + " tabeli 7", zalacznik2));
+            }
+        }
+
+        private static void SprawdzZal28(List<CZal2_8Pozycja> pozycje, string kontrolka, Type zalacznik2, List<CError> errors)
+        {
+            foreach (CZal2_8Pozycja p in pozycje)
+            {
+                if (p.GrupaDocelowa.Length == 0 || p.WartoscDocelowa.Length == 0 || p.ZakonczylyO.Length == 0 || p.KontynuujaO.Length == 0)
+                    errors.Add(new CError(kontrolka, "WNIOSEK - Brak wartości w tabeli 8 załącznika 2, wiersz " + p.Lp,
+                                          "Uzupełnij wiersz " + p.Lp + " tabeli 8", zalacznik2));
+            }
         }
     }
 }
