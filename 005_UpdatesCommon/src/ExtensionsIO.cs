@@ -59,10 +59,10 @@ namespace UpdatesCommon
         }
         public static string GetRelativePath(this FileInfo file, DirectoryInfo baseDir)
         {
-            // Strips the base folder prefix by text replacement, then the leading backslash,
-            // giving for example "sub\a.dll".
+            // Strips the base folder prefix by text replacement, then the leading separator
+            // ("\" or "/"), giving for example "sub\a.dll".
             string s = file.FullName.Replace(baseDir.FullName, "");
-            s = s.TrimStart('\\');
+            s = s.TrimStart('\\', '/');
             return s;
         }
     }

@@ -5,7 +5,7 @@ namespace Updater
         public static string GetRelativePath(string file, string baseDir)
         {
             string result = file.Replace(baseDir, "");
-            result = result.TrimStart('\\');
+            result = result.TrimStart('\\', '/');
             return result;
         }
     }
