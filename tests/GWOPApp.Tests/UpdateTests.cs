@@ -91,7 +91,7 @@ namespace GWOPApp.Tests
                 zegar.Tick += delegate
                 {
                     foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
-                        if (!(f is Updater.ProgressForm))
+                        if (f.Modal && !(f is Updater.ProgressForm))
                             f.Close();
                 };
                 zegar.Start();
