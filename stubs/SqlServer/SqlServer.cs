@@ -170,7 +170,8 @@ namespace SqlServerStub
                 while (i < t.Count && t[i] != ";")
                 {
                     if (arg.Count > 0 && t[i++] != ",") throw Skladnia(t[i - 1]);
-                    if (i >= t.Count || !(t[i].StartsWith("'") || char.IsDigit(t[i][t[i].Length - 1]))) throw Skladnia(i < t.Count ? t[i] : proc);
+                    int liczba;
+                    if (i >= t.Count || !(t[i].StartsWith("'") || int.TryParse(t[i], out liczba))) throw Skladnia(i < t.Count ? t[i] : proc);
                     arg.Add(t[i].StartsWith("'") ? t[i].Substring(1) : t[i]);
                     i++;
                 }
@@ -234,8 +235,8 @@ namespace SqlServerStub
         }
 
         /// <summary>
-        /// Splits a batch into words, [quoted] names (given as they are), 'strings' (given as a
-        /// leading ' and the text with '' undone), numbers and single punctuation marks.
+        /// Splits a batch into words, numbers, single punctuation marks, [names] and 'strings' (the
+        /// last two given as their opening mark and the text with ]] or '' undone).
         /// </summary>
         static List<string> Tokeny(string sql)
         {
@@ -248,11 +249,12 @@ namespace SqlServerStub
                 if (c == '\'' || c == '[')
                 {
                     char z = c == '[' ? ']' : '\'';
-                    StringBuilder sb = new StringBuilder(c == '\'' ? "'" : "");
+                    StringBuilder sb = new StringBuilder(c.ToString());
+                    int poczatek = i;
                     for (i++; ; i += 2)
                     {
                         int j = sql.IndexOf(z, i);
-                        if (j < 0) throw new BladSql(105, "Unclosed quotation mark after the character string '" + sql.Substring(i) + "'.");
+                        if (j < 0) throw new BladSql(105, "Unclosed quotation mark after the character string '" + sql.Substring(poczatek + 1) + "'.");
                         sb.Append(sql, i, j - i);
                         i = j;
                         if (j + 1 >= sql.Length || sql[j + 1] != z) break;
@@ -277,15 +279,22 @@ namespace SqlServerStub
         /// </summary>
         static string Nazwa(List<string> t, ref int i)
         {
-            if (i >= t.Count || t[i].StartsWith("'")) throw Skladnia(i < t.Count ? t[i] : "");
-            string nazwa = t[i++];
-            if (i + 1 < t.Count && t[i] == ".")
+            string nazwa = Czesc(t, i++);
+            if (i < t.Count && t[i] == ".")
             {
-                if (!nazwa.Equals("dbo", StringComparison.OrdinalIgnoreCase)) throw new BladSql(208, "Invalid object name '" + nazwa + "." + t[i + 1] + "'.");
-                nazwa = t[i + 1];
+                string schemat = nazwa;
+                nazwa = Czesc(t, i + 1);
                 i += 2;
+                if (!schemat.Equals("dbo", StringComparison.OrdinalIgnoreCase)) throw new BladSql(208, "Invalid object name '" + schemat + "." + nazwa + "'.");
             }
             return nazwa;
+        }
+
+        static string Czesc(List<string> t, int i)
+        {
+            if (i < t.Count && t[i].StartsWith("[")) return t[i].Substring(1);
+            if (i < t.Count && (char.IsLetter(t[i][0]) || t[i][0] == '_')) return t[i];
+            throw Skladnia(i < t.Count ? t[i] : t[i - 1]);
         }
 
         static void Koniec(List<string> t, int i)
@@ -296,7 +305,7 @@ namespace SqlServerStub
 
         static BladSql Skladnia(string przy)
         {
-            return new BladSql(102, "Incorrect syntax near '" + przy.TrimStart('\'') + "'.");
+            return new BladSql(102, "Incorrect syntax near '" + przy.TrimStart('\'', '[') + "'.");
         }
 
         /// <summary>
