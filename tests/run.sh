@@ -4,6 +4,7 @@ set -e
 cd "$(dirname "$0")/.."
 export MONO_IOMAP=all
 dotnet build tests/GWOPApp.Tests/GWOPApp.Tests.csproj -nologo -v q
+dotnet build examples/Slowniki/Slowniki.csproj -nologo -v q
 RUNNER=$(ls ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net472/xunit.console.exe)
 set +e
 xvfb-run -a -s "-screen 0 1280x1024x24" mono "$RUNNER" tests/GWOPApp.Tests/bin/Debug/net48/GWOPApp.Tests.dll -parallel none -noshadow -xml /tmp/gwop-tests.xml | tee /tmp/gwop-tests.log
