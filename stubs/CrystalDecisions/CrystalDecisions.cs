@@ -94,19 +94,22 @@ namespace CrystalDecisions.CrystalReports.Engine
 
         /// <summary>
         /// Składa tekst raportu w PDF (A4): czcionka zmniejsza się, aż najdłuższy wiersz zmieści się
-        /// na szerokości strony (nie poniżej minimum; dłuższe wiersze są łamane), a gdy brak miejsca
-        /// na stronie, zaczyna się następna.
+        /// na szerokości strony, a gdy nie mieści się nawet najmniejszą, strony są poziome (dłuższe
+        /// wiersze są łamane); gdy brak miejsca na stronie, zaczyna się następna.
         /// </summary>
         private byte[] DajPdf()
         {
             List<string> wiersze = DajWiersze();
+            int najdluzszy = wiersze.Max(w => w.Length);
+            double znak;
+            using (XGraphics pomiar = XGraphics.CreateMeasureContext(new XSize(1, 1), XGraphicsUnit.Point, XPageDirection.Downwards))
+                znak = pomiar.MeasureString("M", new XFont(KROJ, 100)).Width / 100;
             PdfDocument doc = new PdfDocument();
             doc.Info.Title = m_dsDane.DataSetName;
-            PdfPage page = doc.AddPage();
+            PdfPage page = DodajStrone(doc, najdluzszy * znak * CZCIONKA_MIN);
             XGraphics gfx = XGraphics.FromPdfPage(page);
             double szerokosc = page.Width.Point - 2 * MARGINES;
-            double znak = gfx.MeasureString("M", new XFont(KROJ, 100)).Width / 100;
-            XFont font = new XFont(KROJ, Math.Max(CZCIONKA_MIN, Math.Min(CZCIONKA_MAX, szerokosc / (wiersze.Max(w => w.Length) * znak))));
+            XFont font = new XFont(KROJ, Math.Max(CZCIONKA_MIN, Math.Min(CZCIONKA_MAX, szerokosc / (najdluzszy * znak))));
             int znakowWWierszu = (int)(szerokosc / (znak * font.Size));
             double y = MARGINES;
             foreach (string wiersz in wiersze)
@@ -116,7 +119,7 @@ namespace CrystalDecisions.CrystalReports.Engine
                     if (y + font.Size * 1.3 > page.Height.Point - MARGINES)
                     {
                         gfx.Dispose();
-                        page = doc.AddPage();
+                        page = DodajStrone(doc, najdluzszy * znak * CZCIONKA_MIN);
                         gfx = XGraphics.FromPdfPage(page);
                         y = MARGINES;
                     }
@@ -130,6 +133,18 @@ namespace CrystalDecisions.CrystalReports.Engine
                 doc.Save(ms, false);
                 return ms.ToArray();
             }
+        }
+
+        private static PdfPage DodajStrone(PdfDocument doc, double szerokoscWiersza)
+        {
+            PdfPage page = doc.AddPage();
+            if (szerokoscWiersza > page.Width.Point - 2 * MARGINES)
+            {
+                XUnit szerokosc = page.Width;
+                page.Width = page.Height;
+                page.Height = szerokosc;
+            }
+            return page;
         }
 
         public void ExportToDisk(ExportFormatType format, string fileName)

@@ -13,8 +13,8 @@ using Xunit;
 namespace GWOPApp.Tests
 {
     /// <summary>
-    /// Podgląd wydruku, eksport do PDF i wydruk wniosku z dwoma wierszami tabeli 7, uruchamiane
-    /// przez COperacje jak z głównego okna. Niepełny wniosek drukuje się jako wydruk próbny.
+    /// Podgląd wydruku, eksport do PDF i wydruk wniosku z dwoma wierszami tabeli 7 (z pustą komórką,
+    /// więc niepełnego: wydruk próbny), uruchamiane przez COperacje jak z głównego okna.
     /// </summary>
     public class RaportTests
     {
@@ -26,12 +26,8 @@ namespace GWOPApp.Tests
         /// </summary>
         private static void Uruchom(Action<Forms.GWOPMain> zadanie)
         {
-            m_oWniosek = new CWniosek();
-            m_oWniosek.PROJEKT_PRIORYTET = "Priorytet VI Rynek pracy";
-            m_oWniosek.PROJEKT_DZIALANIE = "Działanie 6.1";
-            m_oWniosek.FLAGA_ZALACZNIK2 = true;
-            m_oWniosek.Pozycje_Zal2_6.Add(new CZal2_6Pozycja { Lp = "1", Nazwa = "Liczba osób objętych wsparciem", WDW_Gui = "120", Mr_O_Gui = "40", SRW_Gui = "33,33" });
-            m_oWniosek.Pozycje_Zal2_6.Add(new CZal2_6Pozycja { Lp = "2", Nazwa = "Liczba szkoleń", WDW_Gui = "8", Mr_O_Gui = "2", SRW_Gui = "25" });
+            m_oWniosek = COperacje.OtworzWniosek(Path.Combine(Path.GetDirectoryName(new Uri(typeof(RaportTests).Assembly.CodeBase).LocalPath), "../../../Dane/wniosek.xml"));
+            m_oWniosek.Pozycje_Zal2_6[0].Mr_K_Gui = "";
             using (Forms.GWOPMain main = new Forms.GWOPMain(new CAppContext { Slowniki = new MinoZa.CSlowniki(), Wniosek = m_oWniosek }))
             using (Timer timer = new Timer { Interval = 200 })
             {
@@ -43,7 +39,7 @@ namespace GWOPApp.Tests
 
         private static void SprawdzTekst(string tekst)
         {
-            foreach (string wartosc in new[] { "wydruk próbny", "Priorytet VI Rynek pracy", "Działanie 6.1", "Liczba osób objętych wsparciem", "Liczba szkoleń", "120", "33,33" })
+            foreach (string wartosc in new[] { "wydruk próbny", "Priorytet VI Rynek pracy otwarty dla wszystkich", "6.1 Poprawa dostępu do zatrudnienia", "Liczba osób, które zakończyły udział", "Odsetek osób, które prowadzą", "80%", "Osoby niepełnosprawne", "Nie określono" })
                 Assert.Contains(wartosc, tekst);
         }
 
