@@ -53,7 +53,7 @@ namespace GWOPApp.Tests
         }
 
         [Fact]
-        public void EksportDoPDFChronionyHasłemWlasciciela()
+        public void EksportDoPDFChronionyHaslemWlasciciela()
         {
             string plik = Path.Combine(Path.GetTempPath(), "raport_" + Guid.NewGuid() + ".pdf");
             Uruchom(main => COperacje.EksportDoPDF(plik, m_oWniosek, main));
