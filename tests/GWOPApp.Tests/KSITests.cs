@@ -21,9 +21,17 @@ namespace GWOPApp.Tests
             return Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ext);
         }
 
-        static CZal2_6Pozycja Poz(string nazwa, string wdw, string mr, string mp)
+        /// <summary>Wiersz z podziałem na K i M (Ogółem = suma) albo procentowy tylko z Ogółem.</summary>
+        static CZal2_6Pozycja Poz(string nazwa, bool procent, string wdw, string mr, string mp)
         {
-            return new CZal2_6Pozycja { Nazwa = nazwa, WDW_Gui = wdw, Mr_K_Gui = mr, Mr_M_Gui = mr, Mr_O_Gui = mr, Mp_K_Gui = mp, Mp_M_Gui = mp, Mp_O_Gui = mp, SRW_Gui = "50" };
+            CZal2_6Pozycja p = new CZal2_6Pozycja { Nazwa = nazwa };
+            p.Row.Mode = procent ? CWniosek.TypeOfRow6.Percent : CWniosek.TypeOfRow6.Integer;
+            p.Row.KM_ND = procent;
+            p.WDW_Gui = wdw;
+            if (procent) { p.Mr_O_Gui = mr; p.Mp_O_Gui = mp; }
+            else { p.Mr_K_Gui = p.Mr_M_Gui = mr; p.Mp_K_Gui = p.Mp_M_Gui = mp; }
+            p.SRW_Gui = "50";
+            return p;
         }
 
         static CWniosek Wniosek()
@@ -31,8 +39,8 @@ namespace GWOPApp.Tests
             CWniosek w = new CWniosek();
             w.PROJEKT_PRIORYTET = "Priorytet VI Rynek pracy otwarty dla wszystkich";
             w.PROJEKT_DZIALANIE = Dz61;
-            w.Pozycje_Zal2_6.Add(Poz(W1, "100", "10", "50"));
-            w.Pozycje_Zal2_6.Add(Poz(W2, "40", "4", "20"));
+            w.Pozycje_Zal2_6.Add(Poz(W1, false, "100", "10", "50"));
+            w.Pozycje_Zal2_6.Add(Poz(W2, true, "40%", "4%", "20%"));
             return w;
         }
 
@@ -79,8 +87,9 @@ namespace GWOPApp.Tests
             Assert.True(nowy.WskaznikiPOKLWczytano);
             Assert.Equal(2, nowy.Pozycje_Zal2_6.Count);
             CZal2_6Pozycja p = nowy.Pozycje_Zal2_6[1];
-            Assert.Equal(new[] { "2", W2, "40", "4", "4", "4", "20", "20", "20", "50" },
-                new[] { p.Lp, p.Nazwa, p.WDW_Gui, p.Mr_K_Gui, p.Mr_M_Gui, p.Mr_O_Gui, p.Mp_K_Gui, p.Mp_M_Gui, p.Mp_O_Gui, p.SRW_Gui });
+            Assert.Equal(new[] { "2", W2, "Percent", "True", "40%", "Nie dotyczy", "4%", "Nie dotyczy", "20%", "50" },
+                new[] { p.Lp, p.Nazwa, p.Row.Mode.ToString(), p.Row.KM_ND.ToString(), p.WDW_Gui, p.Mr_K_Gui, p.Mr_O_Gui, p.Mp_M_Gui, p.Mp_O_Gui, p.SRW_Gui });
+            Assert.Equal("100", nowy.Pozycje_Zal2_6[0].Mp_O_Gui);
         }
 
         /// <summary>Bierze tylko wskaźniki z tabeli filtru; bez pasujących (albo z pliku, który nie jest XML-em) zwraca false i nic nie zmienia.</summary>
@@ -99,12 +108,12 @@ namespace GWOPApp.Tests
             DataTable dt = Wskazniki(przypadek == "inneDzialanie" ? "7.1 Rozwój i upowszechnienie aktywnej integracji" : Dz61);
             if (pasuje) dt.Rows.RemoveAt(0);
             CWniosek nowy = new CWniosek();
-            nowy.Pozycje_Zal2_6.Add(Poz(W2, "", "", ""));
+            nowy.Pozycje_Zal2_6.Add(Poz(W2, true, "", "", ""));
             bool wynik = historia ? COperacje.ImportHistoriaWskaznikiPOKL(plik, nowy, dt) : COperacje.ImportWskaznikiPOKL(plik, nowy, dt);
             Assert.Equal(pasuje, wynik);
             Assert.Equal(pasuje, nowy.WskaznikiPOKLWczytano);
             Assert.Single(nowy.Pozycje_Zal2_6);
-            Assert.Equal(pasuje ? "20" : "", nowy.Pozycje_Zal2_6[0].Mp_O_Gui);
+            Assert.Equal(pasuje ? "20%" : "", nowy.Pozycje_Zal2_6[0].Mp_O_Gui);
         }
 
         [Fact]
@@ -112,11 +121,13 @@ namespace GWOPApp.Tests
         {
             string plik = Plik(".xml");
             COperacje.EksportWskaznikiPOKL(plik, Wniosek());
-            CWniosek nowy = Wniosek();
-            foreach (CZal2_6Pozycja p in nowy.Pozycje_Zal2_6) { p.Mr_O_Gui = "7"; p.Mp_K_Gui = p.Mp_M_Gui = p.Mp_O_Gui = "0"; }
+            CWniosek nowy = new CWniosek();
+            nowy.Pozycje_Zal2_6.Add(Poz(W1, false, "90", "7", "0"));
+            nowy.Pozycje_Zal2_6.Add(Poz(W2, true, "30%", "7%", "0%"));
             Assert.True(COperacje.ImportHistoriaWskaznikiPOKL(plik, nowy, Wskazniki(Dz61)));
-            Assert.Equal(new[] { "50", "50", "50", "7", "100" },
-                new[] { nowy.Pozycje_Zal2_6[0].Mp_K_Gui, nowy.Pozycje_Zal2_6[0].Mp_M_Gui, nowy.Pozycje_Zal2_6[0].Mp_O_Gui, nowy.Pozycje_Zal2_6[0].Mr_O_Gui, nowy.Pozycje_Zal2_6[0].WDW_Gui });
+            CZal2_6Pozycja p = nowy.Pozycje_Zal2_6[0], q = nowy.Pozycje_Zal2_6[1];
+            Assert.Equal(new[] { "50", "50", "100", "7", "90", "20%", "7%", "30%" },
+                new[] { p.Mp_K_Gui, p.Mp_M_Gui, p.Mp_O_Gui, p.Mr_K_Gui, p.WDW_Gui, q.Mp_O_Gui, q.Mr_O_Gui, q.WDW_Gui });
         }
 
         [Theory]

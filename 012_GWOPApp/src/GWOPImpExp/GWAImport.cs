@@ -8,7 +8,8 @@ namespace GWOPImpExp
 {
     /// <summary>
     /// Import wniosku aplikacyjnego z Generatora Wniosków Aplikacyjnych, zapisanego jako:
-    /// &lt;WNIOSEK_APLIKACYJNY&gt;&lt;PROJEKT_PRIORYTET/&gt;&lt;PROJEKT_DZIALANIE/&gt;&lt;WSKAZNIK NAZWA="" WDW=""/&gt;...&lt;/WNIOSEK_APLIKACYJNY&gt;
+    /// &lt;WNIOSEK_APLIKACYJNY&gt;&lt;PROJEKT_PRIORYTET/&gt;&lt;PROJEKT_DZIALANIE/&gt;&lt;WSKAZNIK NAZWA="" WDW="" TYP="" KM_ND=""/&gt;...&lt;/WNIOSEK_APLIKACYJNY&gt;
+    /// (TYP: Integer, Decimal albo Percent; KM_ND="true" dla wskaźnika bez podziału na kobiety i mężczyzn).
     /// </summary>
     public class GWAImport
     {
@@ -68,7 +69,7 @@ namespace GWOPImpExp
             wniosek.PROJEKT_DZIALANIE = doc.DocumentElement.SelectSingleNode("PROJEKT_DZIALANIE")?.InnerText ?? "";
             foreach (XmlElement el in doc.DocumentElement.SelectNodes("WSKAZNIK"))
             {
-                KSIController.DajPozycje(wniosek, el.GetAttribute("NAZWA")).WDW_Gui = el.GetAttribute("WDW");
+                KSIController.DajPozycje(wniosek, el.GetAttribute("NAZWA"), el).WDW_Gui = el.GetAttribute("WDW");
             }
             return wniosek;
         }

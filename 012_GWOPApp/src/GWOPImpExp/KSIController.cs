@@ -125,7 +125,7 @@ namespace GWOPImpExp
                     continue;
                 }
 
-                CZal2_6Pozycja pozycja = DajPozycje(wniosek, wiersz["name"].ToString());
+                CZal2_6Pozycja pozycja = DajPozycje(wniosek, wiersz["name"].ToString(), el);
                 if (!tylkoHistoria)
                 {
                     pozycja.WDW_Gui = el.GetAttribute("WDW");
@@ -148,9 +148,10 @@ namespace GWOPImpExp
         }
 
         /// <summary>
-        /// Zwraca wiersz tabeli 7 o podanej nazwie wskaźnika; brakujący dopisuje na końcu.
+        /// Zwraca wiersz tabeli 7 o podanej nazwie wskaźnika; brakujący dopisuje na końcu, z rodzajem
+        /// wiersza (atrybuty TYP i KM_ND) z elementu pliku.
         /// </summary>
-        internal static CZal2_6Pozycja DajPozycje(CWniosek wniosek, string nazwa)
+        internal static CZal2_6Pozycja DajPozycje(CWniosek wniosek, string nazwa, XmlElement el)
         {
             foreach (CZal2_6Pozycja pozycja in wniosek.Pozycje_Zal2_6)
             {
@@ -160,7 +161,12 @@ namespace GWOPImpExp
                 }
             }
             CZal2_6Pozycja nowa = new CZal2_6Pozycja();
-            nowa.Lp = (wniosek.Pozycje_Zal2_6.Count + 1).ToString();
+            if (el.HasAttribute("TYP"))
+            {
+                nowa.Row.Mode = (CWniosek.TypeOfRow6)Enum.Parse(typeof(CWniosek.TypeOfRow6), el.GetAttribute("TYP"));
+            }
+            nowa.Row.KM_ND = el.GetAttribute("KM_ND") == "true";
+            nowa.Lp = (wniosek.Pozycje_Zal2_6_TylkoWidoczne.Count + 1).ToString();
             nowa.Nazwa = nazwa;
             wniosek.Pozycje_Zal2_6.Add(nowa);
             return nowa;
@@ -188,6 +194,8 @@ namespace GWOPImpExp
             {
                 writer.WriteAttributeString("KOD", kod);
             }
+            writer.WriteAttributeString("TYP", pozycja.Row.Mode.ToString());
+            writer.WriteAttributeString("KM_ND", pozycja.Row.KM_ND ? "true" : "false");
             writer.WriteAttributeString("LP", pozycja.Lp);
             writer.WriteAttributeString("NAZWA", pozycja.Nazwa);
             writer.WriteAttributeString("WDW", pozycja.WDW_Gui);
