@@ -117,7 +117,7 @@ namespace GWOPApp.Tests
         }
 
         [Fact]
-        public void ImportHistorii_PrzenosiTylkoMp()
+        public void ImportHistorii_PrzenosiTylkoMpIWyliczaSRW()
         {
             string plik = Plik(".xml");
             COperacje.EksportWskaznikiPOKL(plik, Wniosek());
@@ -126,8 +126,8 @@ namespace GWOPApp.Tests
             nowy.Pozycje_Zal2_6.Add(Poz(W2, true, "30%", "7%", "0%"));
             Assert.True(COperacje.ImportHistoriaWskaznikiPOKL(plik, nowy, Wskazniki(Dz61)));
             CZal2_6Pozycja p = nowy.Pozycje_Zal2_6[0], q = nowy.Pozycje_Zal2_6[1];
-            Assert.Equal(new[] { "50", "50", "100", "7", "90", "20%", "7%", "30%" },
-                new[] { p.Mp_K_Gui, p.Mp_M_Gui, p.Mp_O_Gui, p.Mr_K_Gui, p.WDW_Gui, q.Mp_O_Gui, q.Mr_O_Gui, q.WDW_Gui });
+            Assert.Equal(new[] { "50", "50", "100", "7", "90", "111,11", "20%", "7%", "30%", "66,67" },
+                new[] { p.Mp_K_Gui, p.Mp_M_Gui, p.Mp_O_Gui, p.Mr_K_Gui, p.WDW_Gui, p.SRW_Gui, q.Mp_O_Gui, q.Mr_O_Gui, q.WDW_Gui, q.SRW_Gui });
         }
 
         [Theory]

@@ -96,7 +96,8 @@ namespace GWOPImpExp
 
         /// <summary>
         /// Przenosi z pliku wskaźników wcześniejszego wniosku wartości od początku realizacji
-        /// projektu (Mp), tylko dla wskaźników obecnych w dt. Zwraca false, gdy żaden nie pasuje.
+        /// projektu (Mp), tylko dla wskaźników obecnych w dt, i wylicza na nowo stopień realizacji.
+        /// Zwraca false, gdy żaden nie pasuje.
         /// </summary>
         public static bool ImportHistoriiWskaznikowPOKL(string fileName, CWniosek wniosek, DataTable dt)
         {
@@ -137,6 +138,11 @@ namespace GWOPImpExp
                 pozycja.Mp_K_Gui = el.GetAttribute("MP_K");
                 pozycja.Mp_M_Gui = el.GetAttribute("MP_M");
                 pozycja.Mp_O_Gui = el.GetAttribute("MP_O");
+                if (tylkoHistoria)
+                {
+                    // stopień realizacji zależy od wartości od początku realizacji projektu
+                    pozycja.WyliczSRW();
+                }
                 wczytano = true;
             }
 
