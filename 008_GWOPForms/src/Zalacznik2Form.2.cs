@@ -307,23 +307,24 @@ namespace GWOPForms
             {
                 string fileName = ofd.FileName;
 
-                // The import starts only when this check returns true; when it returns false
-                // nothing is imported and no message is shown.
+                // The user is asked only when positions already exist; with none the import runs
+                // without asking.
+                DialogResult dr = DialogResult.Yes;
                 if (appCtx.Wniosek.SprawdzCzyIsniejaPozycjeZestawieniaDokumentow())
                 {
-                    DialogResult dr = MessageBox.Show("Na zestawieniu dokumentów znajdują się już pozycje. Zostaną one nadpisane. Kontynuować?",
+                    dr = MessageBox.Show("Na zestawieniu dokumentów znajdują się już pozycje. Zostaną one nadpisane. Kontynuować?",
                     "Import z Excela", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
+                }
 
-                    // Any answer other than No goes on with the import and overwrites the existing
-                    // positions.
-                    if (dr != DialogResult.No)
-                    {
-                        LoadingForm loader = new LoadingForm(this, appCtx, fileName);
-                        // Loading starts before the loader form is shown; the form reports
-                        // progress and this form is passed so it can be refreshed afterwards.
-                        loader.BeginLoadingTable1To5(this);
-                        loader.Show();
-                    }
+                // Any answer other than No goes on with the import and overwrites the existing
+                // positions.
+                if (dr != DialogResult.No)
+                {
+                    LoadingForm loader = new LoadingForm(this, appCtx, fileName);
+                    // Loading starts before the loader form is shown; the form reports
+                    // progress and this form is passed so it can be refreshed afterwards.
+                    loader.BeginLoadingTable1To5(this);
+                    loader.Show();
                 }
             }
         }
@@ -356,17 +357,18 @@ namespace GWOPForms
             {
                 string fileName = ofd.FileName;
 
+                DialogResult dr = DialogResult.Yes;
                 if (appCtx.Wniosek.SprawdzCzyIsniejaPozycjeZestawieniaDokumentow())
                 {
-                    DialogResult dr = MessageBox.Show("Na zestawieniu dokumentów znajdują się już pozycje. Zostaną one nadpisane. Kontynuować?",
+                    dr = MessageBox.Show("Na zestawieniu dokumentów znajdują się już pozycje. Zostaną one nadpisane. Kontynuować?",
                     "Import z CSV", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
+                }
 
-                    if (dr != DialogResult.No)
-                    {
-                        LoadingForm loader = new LoadingForm(this, appCtx, fileName);
-                        loader.BeginLoadingAttachement2FromCsv(this);
-                        loader.Show();
-                    }
+                if (dr != DialogResult.No)
+                {
+                    LoadingForm loader = new LoadingForm(this, appCtx, fileName);
+                    loader.BeginLoadingAttachement2FromCsv(this);
+                    loader.Show();
                 }
             }
         }
@@ -450,17 +452,18 @@ namespace GWOPForms
             {
                 string fileName = ofd.FileName;
 
+                DialogResult dr = DialogResult.Yes;
                 if (appCtx.Wniosek.SprawdzCzyIsniejaPozycjeZestawieniaDokumentow())
                 {
-                    DialogResult dr = MessageBox.Show("Na zestawieniu dokumentów znajdują się już pozycje. Zostaną one nadpisane. Kontynuować?",
+                    dr = MessageBox.Show("Na zestawieniu dokumentów znajdują się już pozycje. Zostaną one nadpisane. Kontynuować?",
                     "Import z Excela", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
+                }
 
-                    if (dr != DialogResult.No)
-                    {
-                        LoadingForm loader = new LoadingForm(this, appCtx, fileName);
-                        loader.BeginLoadingAttachement2(this);
-                        loader.Show();
-                    }
+                if (dr != DialogResult.No)
+                {
+                    LoadingForm loader = new LoadingForm(this, appCtx, fileName);
+                    loader.BeginLoadingAttachement2(this);
+                    loader.Show();
                 }
             }
         }
