@@ -193,7 +193,7 @@ namespace GWOPForms
             this.cbNieDotyczy.DataBindings.Add("Checked", this.cZalacznik2BindingSource, "Zal2_Dostepne_7", true, DataSourceUpdateMode.OnPropertyChanged);
             this.cbNieDotyczy.Location = new Point(8, 9);
             this.cbNieDotyczy.Name = "cbNieDotyczy";
-            this.cbNieDotyczy.Text = "Tabela 7 dostępna";
+            this.cbNieDotyczy.Text = "Nie dotyczy";
             this.lnkTabela7Window.AutoSize = true;
             this.lnkTabela7Window.Location = new Point(180, 10);
             this.lnkTabela7Window.Name = "lnkTabela7Window";
@@ -214,6 +214,7 @@ namespace GWOPForms
             this.panel6.Name = "panel6";
             this.ctrlTabela7.Dock = DockStyle.Fill;
             this.ctrlTabela7.Name = "ctrlTabela7";
+            this.dg_7.AllowUserToAddRows = false;
             this.dg_7.AutoGenerateColumns = false;
             this.dg_7.Columns.AddRange(new DataGridViewColumn[] {
                 Kolumna(new DataGridViewTextBoxColumn(), "lp7", "Lp", "Lp.", 35),

@@ -64,14 +64,16 @@ namespace GWOPObj
 
             foreach (CZal2_6Pozycja pozycja in Pozycje_Zal2_6)
             {
-                if (!String.IsNullOrEmpty(pozycja.WDW_Gui + pozycja.Mr_K_Gui + pozycja.Mr_M_Gui + pozycja.Mr_O_Gui
-                                          + pozycja.Mp_K_Gui + pozycja.Mp_M_Gui + pozycja.Mp_O_Gui))
+                // K i M wiersza bez podziału na płeć pokazują "Nie dotyczy", więc liczą się tylko
+                // w pozostałych wierszach.
+                if ((pozycja.WDW_Gui + pozycja.Mr_O_Gui + pozycja.Mp_O_Gui).Length > 0 || !pozycja.Row.KM_ND
+                    && (pozycja.Mr_K_Gui + pozycja.Mr_M_Gui + pozycja.Mp_K_Gui + pozycja.Mp_M_Gui).Length > 0)
                     return true;
             }
 
             foreach (CZal2_8Pozycja pozycja in Pozycje_Zal2_8)
             {
-                if (!String.IsNullOrEmpty(pozycja.WartoscDocelowa))
+                if ((pozycja.WartoscDocelowa + pozycja.ZakonczylyK + pozycja.ZakonczylyM + pozycja.KontynuujaK + pozycja.KontynuujaM).Length > 0)
                     return true;
             }
 
