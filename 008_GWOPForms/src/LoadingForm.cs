@@ -52,7 +52,7 @@ namespace GWOPForms
         {
             Rozpocznij(form, GWOP2Excel.Helper.WczytajArkusze, delegate(List<KeyValuePair<string, List<string[]>>> arkusze)
             {
-                List<CZal2Pozycja>[] tabele = m_oAppCtx.Wniosek.Tabele_Zal2_1_5;
+                List<CZal2Pozycja>[] tabele = m_oAppCtx.Wniosek.Tabele_Zal2_1_5();
                 for (int i = 0; i < tabele.Length && i < arkusze.Count; i++)
                 {
                     tabele[i].Clear();

@@ -37,15 +37,12 @@ namespace GWOPObj
 
         /// <summary>
         /// Listy tabel 1-5 w kolejności arkuszy pliku Excela: 1B (góra, dół lewa, dół prawa), 2, 3, 4, 5.
+        /// Metoda, nie właściwość, żeby GWPBaseObj.Helper.NormalizeStrings nie schodził w tablicę list.
         /// </summary>
-        [XmlIgnore]
-        public List<CZal2Pozycja>[] Tabele_Zal2_1_5
+        public List<CZal2Pozycja>[] Tabele_Zal2_1_5()
         {
-            get
-            {
-                return new List<CZal2Pozycja>[] { m_lPozycjeZal21bGora, m_lPozycjeZal21bDolLewa, m_lPozycjeZal21bDolPrawa,
-                    m_lPozycjeZal22, m_lPozycjeZal23, m_lPozycjeZal24, m_lPozycjeZal25 };
-            }
+            return new List<CZal2Pozycja>[] { m_lPozycjeZal21bGora, m_lPozycjeZal21bDolLewa, m_lPozycjeZal21bDolPrawa,
+                m_lPozycjeZal22, m_lPozycjeZal23, m_lPozycjeZal24, m_lPozycjeZal25 };
         }
 
         /// <summary>
@@ -53,7 +50,7 @@ namespace GWOPObj
         /// </summary>
         public bool SprawdzCzyIsniejaPozycjeZestawieniaDokumentow()
         {
-            foreach (List<CZal2Pozycja> lista in Tabele_Zal2_1_5)
+            foreach (List<CZal2Pozycja> lista in Tabele_Zal2_1_5())
             {
                 if (lista.Count > 0)
                     return true;
