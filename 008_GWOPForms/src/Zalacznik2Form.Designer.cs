@@ -40,11 +40,13 @@ namespace GWOPForms
         }
 
         /// <summary>
-        /// Siatka tabeli 1-5 związana z listą wniosku przez cZalacznik2BindingSource.
+        /// Siatka tabeli 1-5 związana z listą wniosku, który wskazuje cZalacznik2BindingSource; każda
+        /// jego zmiana (także ResetBindings w RefreshTable1Data) odświeża siatkę.
         /// </summary>
-        private MultipleHeadersDataGridView SiatkaTabeli(string nazwa, string lista, DockStyle dock)
+        private MultipleHeadersDataGridView SiatkaTabeli(string nazwa, Func<GWOPObj.CWniosek, object> lista, DockStyle dock)
         {
             MultipleHeadersDataGridView dg = new MultipleHeadersDataGridView();
+            dg.AllowUserToAddRows = false;
             dg.AutoGenerateColumns = false;
             dg.Columns.AddRange(new DataGridViewColumn[] {
                 Kolumna(new DataGridViewTextBoxColumn(), "lp", "Lp", "Lp.", 35),
@@ -55,8 +57,18 @@ namespace GWOPForms
                 Kolumna(new DataGridViewTextBoxColumn(), "mpK", "Mp_K", "Mp K", 60),
                 Kolumna(new DataGridViewTextBoxColumn(), "mpM", "Mp_M", "Mp M", 60),
                 Kolumna(new DataGridViewTextBoxColumn(), "mpO", "Mp_O", "Mp Ogółem", 70)});
-            dg.DataSource = this.cZalacznik2BindingSource;
-            dg.DataMember = lista;
+            BindingSource bs = new BindingSource(this.components);
+            bs.DataSource = typeof(GWOPObj.CZal2Pozycja);
+            this.cZalacznik2BindingSource.ListChanged += delegate
+            {
+                GWOPObj.CWniosek wniosek = this.cZalacznik2BindingSource.DataSource as GWOPObj.CWniosek;
+                if (wniosek != null)
+                {
+                    bs.DataSource = lista(wniosek);
+                    bs.ResetBindings(false);
+                }
+            };
+            dg.DataSource = bs;
             dg.Dock = dock;
             dg.Name = nazwa;
             return dg;
@@ -166,10 +178,10 @@ namespace GWOPForms
             // 
             // tp1B - tp5: tabele 1-5
             // 
-            this.dg_1B_TOP = SiatkaTabeli("dg_1B_TOP", "Pozycje_Zal2_1B_Gora", DockStyle.Fill);
-            this.dg_1B_BOTTOM_LEFT = SiatkaTabeli("dg_1B_BOTTOM_LEFT", "Pozycje_Zal2_1B_DolLewa", DockStyle.Left);
+            this.dg_1B_TOP = SiatkaTabeli("dg_1B_TOP", w => w.Pozycje_Zal2_1B_Gora, DockStyle.Fill);
+            this.dg_1B_BOTTOM_LEFT = SiatkaTabeli("dg_1B_BOTTOM_LEFT", w => w.Pozycje_Zal2_1B_DolLewa, DockStyle.Left);
             this.dg_1B_BOTTOM_LEFT.Width = 620;
-            this.dg_1B_BOTTOM_RIGHT = SiatkaTabeli("dg_1B_BOTTOM_RIGHT", "Pozycje_Zal2_1B_DolPrawa", DockStyle.Fill);
+            this.dg_1B_BOTTOM_RIGHT = SiatkaTabeli("dg_1B_BOTTOM_RIGHT", w => w.Pozycje_Zal2_1B_DolPrawa, DockStyle.Fill);
             this.dg_1B_TOP.Leave += new EventHandler(this.dg_1B_TOP_Leave);
             this.dg_1B_BOTTOM_LEFT.Leave += new EventHandler(this.dg_1B_BOTTOM_LEFT_Leave);
             this.dg_1B_BOTTOM_RIGHT.Leave += new EventHandler(this.dg_1B_BOTTOM_RIGHT_Leave);
@@ -178,10 +190,10 @@ namespace GWOPForms
             this.panel1B.Height = 220;
             this.panel1B.Name = "panel1B";
             this.tp1B.Controls.AddRange(new Control[] { this.dg_1B_TOP, this.panel1B });
-            this.dg_2 = SiatkaTabeli("dg_2", "Pozycje_Zal2_2", DockStyle.Fill);
-            this.dg_3 = SiatkaTabeli("dg_3", "Pozycje_Zal2_3", DockStyle.Fill);
-            this.dg_4 = SiatkaTabeli("dg_4", "Pozycje_Zal2_4", DockStyle.Fill);
-            this.dg_5 = SiatkaTabeli("dg_5", "Pozycje_Zal2_5", DockStyle.Fill);
+            this.dg_2 = SiatkaTabeli("dg_2", w => w.Pozycje_Zal2_2, DockStyle.Fill);
+            this.dg_3 = SiatkaTabeli("dg_3", w => w.Pozycje_Zal2_3, DockStyle.Fill);
+            this.dg_4 = SiatkaTabeli("dg_4", w => w.Pozycje_Zal2_4, DockStyle.Fill);
+            this.dg_5 = SiatkaTabeli("dg_5", w => w.Pozycje_Zal2_5, DockStyle.Fill);
             this.tp2.Controls.Add(this.dg_2);
             this.tp3.Controls.Add(this.dg_3);
             this.tp4.Controls.Add(this.dg_4);
