@@ -75,24 +75,22 @@ namespace GWOPForms
         }
 
         /// <summary>
-        /// Kolumny tabeli 8 z przyciskiem "Nie określono" na końcu.
+        /// Kolumny tabeli 8 i na końcu przycisk "Nie określono" (kolumna o nazwie zaczynającej się od UzupelnijWD).
         /// </summary>
-        private static DataGridViewColumn[] KolumnyTabeli8(DataGridViewColumn[] kolumny, DataGridViewButtonColumn przycisk)
+        private static DataGridViewColumn[] KolumnyTabeli8(DataGridViewButtonColumn przycisk, string nazwaPrzycisku)
         {
             string[] wlasciwosci = { "Lp", "GrupaDocelowa", "WartoscDocelowa", "ZakonczylyK", "ZakonczylyM", "ZakonczylyO", "KontynuujaK",
                                      "KontynuujaM", "KontynuujaO", "EfektywnoscK", "EfektywnoscM", "EfektywnoscO", "StopienRealizacjiWskaznika" };
             string[] naglowki = { "Lp.", "Grupa docelowa", "Wartość docelowa", "Zakończyły K", "Zakończyły M", "Zakończyły Ogółem", "Kontynuują K",
                                   "Kontynuują M", "Kontynuują Ogółem", "Efektywność K", "Efektywność M", "Efektywność Ogółem", "Stopień realizacji wskaźnika" };
-            for (int i = 0; i < kolumny.Length; i++)
-                Kolumna(kolumny[i], wlasciwosci[i], wlasciwosci[i], naglowki[i], i == 1 ? 200 : i == 0 ? 35 : 70);
+            DataGridViewColumn[] kolumny = new DataGridViewColumn[wlasciwosci.Length + 1];
+            for (int i = 0; i < wlasciwosci.Length; i++)
+                kolumny[i] = Kolumna(new DataGridViewTextBoxColumn(), wlasciwosci[i], wlasciwosci[i], naglowki[i], i == 1 ? 200 : i == 0 ? 35 : 70);
             kolumny[0].ReadOnly = true;
-            Kolumna(przycisk, przycisk.Name, "", "Uzupełnij WD", 80);
+            kolumny[wlasciwosci.Length] = Kolumna(przycisk, nazwaPrzycisku, "", "Uzupełnij WD", 80);
             przycisk.Text = "Nie określono";
             przycisk.UseColumnTextForButtonValue = true;
-            DataGridViewColumn[] wszystkie = new DataGridViewColumn[kolumny.Length + 1];
-            kolumny.CopyTo(wszystkie, 0);
-            wszystkie[kolumny.Length] = przycisk;
-            return wszystkie;
+            return kolumny;
         }
 
         private static Button Przycisk(string nazwa, string tekst, int x, int y, int szerokosc)
@@ -255,19 +253,10 @@ namespace GWOPForms
             this.panel1.Dock = DockStyle.Top;
             this.panel1.Height = 34;
             this.panel1.Name = "panel1";
-            this.UzupelnijWD = new DataGridViewButtonColumn();
-            this.UzupelnijWD.Name = "UzupelnijWD";
             this.dgEfektywnoscZatrudnieniowa.AllowUserToAddRows = false;
             this.dgEfektywnoscZatrudnieniowa.AllowUserToDeleteRows = false;
             this.dgEfektywnoscZatrudnieniowa.AutoGenerateColumns = false;
-            this.dgEfektywnoscZatrudnieniowa.Columns.AddRange(KolumnyTabeli8(new DataGridViewColumn[] {
-                this.lpDataGridViewTextBoxColumn2 = new DataGridViewTextBoxColumn(), this.grupaDocelowaDataGridViewTextBoxColumn = new DataGridViewTextBoxColumn(),
-                this.wartoscDocelowaDataGridViewTextBoxColumn = new DataGridViewTextBoxColumn(), this.zakonczylyKDataGridViewTextBoxColumn2 = new DataGridViewTextBoxColumn(),
-                this.zakonczylyMDataGridViewTextBoxColumn2 = new DataGridViewTextBoxColumn(), this.zakonczylyODataGridViewTextBoxColumn2 = new DataGridViewTextBoxColumn(),
-                this.kontynuujaKDataGridViewTextBoxColumn = new DataGridViewTextBoxColumn(), this.kontynuujaMDataGridViewTextBoxColumn = new DataGridViewTextBoxColumn(),
-                this.kontynuujaODataGridViewTextBoxColumn = new DataGridViewTextBoxColumn(), this.efektywnoscKDataGridViewTextBoxColumn = new DataGridViewTextBoxColumn(),
-                this.efektywnoscMDataGridViewTextBoxColumn = new DataGridViewTextBoxColumn(), this.efektywnoscODataGridViewTextBoxColumn = new DataGridViewTextBoxColumn(),
-                this.stopienRealizacjiWskaznikaDataGridViewTextBoxColumn = new DataGridViewTextBoxColumn() }, this.UzupelnijWD));
+            this.dgEfektywnoscZatrudnieniowa.Columns.AddRange(KolumnyTabeli8(this.UzupelnijWD = new DataGridViewButtonColumn(), "UzupelnijWD"));
             this.dgEfektywnoscZatrudnieniowa.DataSource = this.cPozycjeZal28BindingSource;
             this.dgEfektywnoscZatrudnieniowa.Dock = DockStyle.Fill;
             this.dgEfektywnoscZatrudnieniowa.Name = "dgEfektywnoscZatrudnieniowa";
@@ -275,19 +264,10 @@ namespace GWOPForms
             this.dgEfektywnoscZatrudnieniowa.CellContentClick += new DataGridViewCellEventHandler(this.dgEfektywnoscZatrudnieniowa_CellContentClick);
             this.dgEfektywnoscZatrudnieniowa.CellToolTipTextNeeded += new DataGridViewCellToolTipTextNeededEventHandler(this.dgEfektywnoscZatrudnieniowa_CellToolTipTextNeeded);
             this.dgEfektywnoscZatrudnieniowa.DataError += new DataGridViewDataErrorEventHandler(this.dgEfektywnoscZatrudnieniowa_DataError);
-            this.UzupelnijWDGridViewButtonColumn = new DataGridViewButtonColumn();
-            this.UzupelnijWDGridViewButtonColumn.Name = "UzupelnijWDGridViewButtonColumn";
             this.dg_8_WskaznikiUzytkownika.AllowUserToAddRows = false;
             this.dg_8_WskaznikiUzytkownika.AllowUserToDeleteRows = false;
             this.dg_8_WskaznikiUzytkownika.AutoGenerateColumns = false;
-            this.dg_8_WskaznikiUzytkownika.Columns.AddRange(KolumnyTabeli8(new DataGridViewColumn[] {
-                this.lpCustdataGridViewTextBoxColumn = new DataGridViewTextBoxColumn(), this.grupaDocelowaCustGridViewTextBoxColumn = new DataGridViewTextBoxColumn(),
-                this.wartDocelowaCustGridViewTextBoxColumn = new DataGridViewTextBoxColumn(), this.ZakonczylyKCustGridViewTextBoxColumn = new DataGridViewTextBoxColumn(),
-                this.ZakonczylyMCustGridViewTextBoxColumn = new DataGridViewTextBoxColumn(), this.ZakonczylyCustGridViewTextBoxColumn = new DataGridViewTextBoxColumn(),
-                this.KontKCustGridViewTextBoxColumn = new DataGridViewTextBoxColumn(), this.KontMCustGridViewTextBoxColumn = new DataGridViewTextBoxColumn(),
-                this.KontCustGridViewTextBoxColumn = new DataGridViewTextBoxColumn(), this.EfektywnoscKCustGridViewTextBoxColumn = new DataGridViewTextBoxColumn(),
-                this.EfektywnoscMCustGridViewTextBoxColumn = new DataGridViewTextBoxColumn(), this.EfektywnoscCustGridViewTextBoxColumn = new DataGridViewTextBoxColumn(),
-                this.StopienRealizacjiGridViewTextBoxColumn = new DataGridViewTextBoxColumn() }, this.UzupelnijWDGridViewButtonColumn));
+            this.dg_8_WskaznikiUzytkownika.Columns.AddRange(KolumnyTabeli8(this.UzupelnijWDGridViewButtonColumn = new DataGridViewButtonColumn(), "UzupelnijWDGridViewButtonColumn"));
             this.dg_8_WskaznikiUzytkownika.DataSource = this.cPozycjeUzytkownikaZal28BindingSource;
             this.dg_8_WskaznikiUzytkownika.Dock = DockStyle.Fill;
             this.dg_8_WskaznikiUzytkownika.Name = "dg_8_WskaznikiUzytkownika";
