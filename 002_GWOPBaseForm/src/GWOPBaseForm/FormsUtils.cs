@@ -261,9 +261,7 @@ namespace GWOPBaseForm
                 objectArgs[0] = appCtx;
                 objectArgs[1] = null;
                 activeForm = (GWOPBaseForm.BaseForm)Activator.CreateInstance(activeForm.GetType(), objectArgs);
-                // The key here is the Type object, whereas ShowRestore(Type, ...) looks up by
-                // type-name string.
-                _forms.Add(activeForm.GetType(), activeForm);
+                _forms.Add(activeForm.GetType().ToString(), activeForm);
 
                 if (owner == null)
                 {
