@@ -168,7 +168,7 @@ namespace GWOPApp.Tests
             string poprzednia = null;
             using (Form f = new Form())
             {
-                DataGridView dg = new DataGridView { AutoGenerateColumns = false, Dock = DockStyle.Fill };
+                DataGridView dg = new DataGridView { AutoGenerateColumns = false };
                 dg.Columns.Add(new DataGridViewComboBoxColumn { DataPropertyName = "Nazwa", DisplayMember = "name", ValueMember = "name",
                     DataSource = CDictionariesUtils.FiltrujWskazniki(slowniki.DajSlownik("dzialania").ELEMS[0], slowniki.DajSlownik("wskaznikiPOKL")) });
                 dg.DataError += (s, e) => CDictionariesUtils.PrzetwarzajWyjatekGrida_BrakElementuWSlowniku(e, dg, ref poprzednia);
