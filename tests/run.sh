@@ -6,7 +6,7 @@ export MONO_IOMAP=all
 dotnet build tests/GWOPApp.Tests/GWOPApp.Tests.csproj -nologo -v q
 RUNNER=$(ls ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net472/xunit.console.exe)
 set +e
-xvfb-run -a -s "-screen 0 1280x1024x24" mono "$RUNNER" tests/GWOPApp.Tests/bin/Debug/net48/GWOPApp.Tests.dll -parallel none -xml /tmp/gwop-tests.xml | tee /tmp/gwop-tests.log
+xvfb-run -a -s "-screen 0 1280x1024x24" mono "$RUNNER" tests/GWOPApp.Tests/bin/Debug/net48/GWOPApp.Tests.dll -parallel none -noshadow -xml /tmp/gwop-tests.xml | tee /tmp/gwop-tests.log
 RC=${PIPESTATUS[0]}
 python3 - <<'PY'
 import xml.etree.ElementTree as E
