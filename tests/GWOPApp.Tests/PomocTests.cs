@@ -74,8 +74,9 @@ namespace GWOPApp.Tests
                     for (int i = ((TabControl)c).TabCount - 1; i >= 0; i--)
                         ((TabControl)c).SelectedIndex = i;
                 if (c is DataGridView)
-                    for (int i = 0; i < ((DataGridView)c).ColumnCount; i++)
-                        Kliknij(engine, (DataGridView)c, i);
+                    foreach (DataGridViewColumn kolumna in ((DataGridView)c).Columns)
+                        if (kolumna.Visible)
+                            Kliknij(engine, (DataGridView)c, kolumna.Index);
                 Przejdz(engine, c.Controls);
             }
         }
@@ -95,12 +96,18 @@ namespace GWOPApp.Tests
             Assert.Equal(Tekst("tsbZalacznik2tsPasekGWOPMain"), BaseForm.formPomoc.TextBoxHelp.Text);
             Assert.Empty(BrakujaceKlucze(main));
 
-            foreach (Type typ in new[] { typeof(Projekt), typeof(Zalacznik2Form) })
-            {
-                ((ToolStripMenuItem)main.MainMenuStrip.Items["miWniosek"]).DropDownItems[typ == typeof(Projekt) ? "miProjekt" : "miZalacznik2"].PerformClick();
-                Application.DoEvents();
-                Assert.Empty(BrakujaceKlucze((Form)ctx.htFormsDialogs[typ.ToString()]));
-            }
+            ((ToolStripMenuItem)main.MainMenuStrip.Items["miWniosek"]).DropDownItems["miProjekt"].PerformClick();
+            Application.DoEvents();
+            Assert.Empty(BrakujaceKlucze((Form)ctx.htFormsDialogs[typeof(Projekt).ToString()]));
+
+            ((ToolStripMenuItem)main.MainMenuStrip.Items["miWniosek"]).DropDownItems["miZalacznik2"].PerformClick();
+            Application.DoEvents();
+            Form zal2 = (Form)ctx.htFormsDialogs[typeof(Zalacznik2Form).ToString()];
+            Wywolaj(zal2.Controls.Find("btnCsv", true)[0], "OnMouseHover", EventArgs.Empty);
+            Assert.Equal(Tekst("btnCsvtpMainZalacznik2Form"), BaseForm.formPomoc.TextBoxHelp.Text);
+            ((TabControl)zal2.Controls.Find("oM_TabControl1", true)[0]).SelectedIndex = 7;
+            Assert.Equal(Tekst("oM_TabControl1Zalacznik2Form7Zalacznik2Form"), BaseForm.formPomoc.TextBoxHelp.Text);
+            Assert.Empty(BrakujaceKlucze(zal2));
 
             main.Close();
             Assert.True(BaseForm.formPomoc.IsDisposed);
@@ -181,9 +188,11 @@ namespace GWOPApp.Tests
             tab.TabPages.Add("b");
             form.Controls.Add(pasek);
             form.Controls.Add(tab);
-            CHelpEngine engine = new CHelpEngine(new Pomoc(), "GWOPApp.Forms");
+            Pomoc pomoc = new Pomoc();
+            CHelpEngine engine = new CHelpEngine(pomoc, "GWOPApp.Forms");
             engine.PrzypnijPomoc(form, true);
             form.Show();
+            pomoc.PokazPomocEx(new CSlownikElement("k", 0, "Tekst"));
             int przed = Slownik(engine).ELEMS.Length;
 
             Wywolaj(lista, "OnMouseHover", EventArgs.Empty);
@@ -191,6 +200,8 @@ namespace GWOPApp.Tests
             tab.SelectedIndex = 1;
 
             Assert.Equal(new[] { "listapasekTest", "pozycjalistaTest", "tabTest1Test" }, Slownik(engine).ELEMS.Skip(przed).Select(el => el.NAZWA));
+            // Kontrolka bez wpisu w słowniku pokazuje pusty tekst.
+            Assert.Equal("", pomoc.TextBoxHelp.Text);
             form.Close();
         }
     }
