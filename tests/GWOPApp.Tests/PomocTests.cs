@@ -105,7 +105,10 @@ namespace GWOPApp.Tests
             Form zal2 = (Form)ctx.htFormsDialogs[typeof(Zalacznik2Form).ToString()];
             Wywolaj(zal2.Controls.Find("btnCsv", true)[0], "OnMouseHover", EventArgs.Empty);
             Assert.Equal(Tekst("btnCsvtpMainZalacznik2Form"), BaseForm.formPomoc.TextBoxHelp.Text);
-            ((TabControl)zal2.Controls.Find("oM_TabControl1", true)[0]).SelectedIndex = 7;
+            TabControl zakladki = (TabControl)zal2.Controls.Find("oM_TabControl1", true)[0];
+            // Okno mogło odtworzyć zapamiętaną zakładkę 7; zmiana indeksu wywołuje pomoc.
+            zakladki.SelectedIndex = 0;
+            zakladki.SelectedIndex = 7;
             Assert.Equal(Tekst("oM_TabControl1Zalacznik2Form7Zalacznik2Form"), BaseForm.formPomoc.TextBoxHelp.Text);
             Assert.Empty(BrakujaceKlucze(zal2));
 
