@@ -1,7 +1,6 @@
 using System;
 using System.Configuration;
 using System.Data;
-using System.Diagnostics;
 using System.Drawing.Printing;
 using System.Windows.Forms;
 using GWOPBaseForm;
@@ -216,7 +215,7 @@ namespace GWOPApp.Forms
         {
             try
             {
-                Process.Start(LorlaFen.CHelp.DajIndeks());
+                GWOP2Excel.Helper.OtworzDokument(LorlaFen.CHelp.DajIndeks());
             }
             catch (Exception ex)
             {
