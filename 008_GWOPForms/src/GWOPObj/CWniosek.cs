@@ -89,7 +89,10 @@ namespace GWOPObj
                 m_lPozycjeZal28Uzytkownika[i].Lp = (m_lPozycjeZal28.Count + i + 1).ToString();
         }
 
-        private void NumerujZal26Dodatkowe()
+        /// <summary>
+        /// Wiersze dodatkowe tabeli 7 są numerowane za widocznymi.
+        /// </summary>
+        internal void NumerujZal26Dodatkowe()
         {
             int iWidoczne = Pozycje_Zal2_6_TylkoWidoczne.Count;
             for (int i = 0; i < m_lPozycjeZal26Dodatkowe.Count; i++)

@@ -154,7 +154,8 @@ namespace GWOPImpExp
         }
 
         /// <summary>
-        /// Zwraca wiersz tabeli 7 o podanej nazwie wskaźnika; brakujący dopisuje na końcu, z rodzajem
+        /// Zwraca wiersz tabeli 7 o podanej nazwie wskaźnika; brakujący dopisuje na końcu widocznych (wiersze
+        /// dodatkowe numerowane dalej), z rodzajem
         /// wiersza (atrybuty TYP i KM_ND) z elementu pliku.
         /// </summary>
         internal static CZal2_6Pozycja DajPozycje(CWniosek wniosek, string nazwa, XmlElement el)
@@ -175,6 +176,7 @@ namespace GWOPImpExp
             nowa.Lp = (wniosek.Pozycje_Zal2_6_TylkoWidoczne.Count + 1).ToString();
             nowa.Nazwa = nazwa;
             wniosek.Pozycje_Zal2_6.Add(nowa);
+            wniosek.NumerujZal26Dodatkowe();
             return nowa;
         }
 
