@@ -118,6 +118,7 @@ namespace GWOPForms
             m_oForm.RefreshTable1Data();
             m_oForm.RefreshTable7Data();
             m_oForm.RefreshTable8Data();
+            m_oForm.SetTab6AndTab8();
             this.Close();
 
             if (blad != null)

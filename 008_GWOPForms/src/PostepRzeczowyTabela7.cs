@@ -1005,9 +1005,11 @@ namespace GWOPForms {
                     }
                 }
             }
-            int iFirstDisplayed = this.dg_6.FirstDisplayedScrollingRowIndex;
-            this.cPozycjeZal26BindingSource.ResetBindings(false);
-            this.dg_6.FirstDisplayedScrollingRowIndex = iFirstDisplayed;
+            this.BeginInvoke((MethodInvoker)delegate {
+                int iFirstDisplayed = this.dg_6.FirstDisplayedScrollingRowIndex;
+                this.cPozycjeZal26BindingSource.ResetBindings(false);
+                this.dg_6.FirstDisplayedScrollingRowIndex = iFirstDisplayed;
+            });
         }
 
         private void dg_6_CellPainting(object sender, DataGridViewCellPaintingEventArgs e) {
@@ -1089,7 +1091,9 @@ namespace GWOPForms {
         }
 
         private void dg_6_Bottom_CellEndEdit(object sender, DataGridViewCellEventArgs e) {
-            this.cPozycjeZal26AdditionalBindingSource.ResetBindings(false);
+            this.BeginInvoke((MethodInvoker)delegate {
+                this.cPozycjeZal26AdditionalBindingSource.ResetBindings(false);
+            });
         }
 
         private void PostepRzeczowyTabela7_Load(object sender, EventArgs e) {

@@ -94,6 +94,15 @@ namespace GWOPApp.Tests
             Assert.True(BaseForm.formPomoc.Visible);
             Wywolaj(((ToolStrip)main.Controls["tsPasek"]).Items["tsbZalacznik2"], "OnMouseHover", EventArgs.Empty);
             Assert.Equal(Tekst("tsbZalacznik2tsPasekGWOPMain"), BaseForm.formPomoc.TextBoxHelp.Text);
+            // Mysz nad pozycją menu: Mono zgłasza MouseHover z zegara podpowiedzi paska.
+            ToolStripItem plik = main.MainMenuStrip.Items["miPlik"];
+            Wywolaj(main.MainMenuStrip, "OnMouseMove", new MouseEventArgs(MouseButtons.None, 0, plik.Bounds.X + 5, plik.Bounds.Y + 5, 0));
+            for (int i = 0; i < 300 && BaseForm.formPomoc.TextBoxHelp.Text != Tekst("miPlikmsMenuGWOPMain"); i++)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(10);
+            }
+            Assert.Equal(Tekst("miPlikmsMenuGWOPMain"), BaseForm.formPomoc.TextBoxHelp.Text);
             Assert.Empty(BrakujaceKlucze(main));
 
             ((ToolStripMenuItem)main.MainMenuStrip.Items["miWniosek"]).DropDownItems["miProjekt"].PerformClick();

@@ -139,6 +139,14 @@ namespace GWOPApp.Tests
                 dol.Rows[0].Selected = true;
                 Pole<Button>(f, "btnRemove").PerformClick();
                 Assert.Equal("3", w.Pozycje_Zal2_6_Dodatkowe.Single().Lp);
+                // Tab po edycji K w wierszu dodatkowym przechodzi do następnej komórki.
+                dol.CurrentCell = dol["dataGridViewTextBoxColumn24", 0];
+                dol.BeginEdit(true);
+                dol.EditingControl.Text = "4";
+                Wywolaj(dol, "ProcessTabKey", Keys.Tab);
+                Application.DoEvents();
+                Assert.Equal("4", w.Pozycje_Zal2_6_Dodatkowe[0].Mr_K_Gui);
+                Assert.NotEqual("dataGridViewTextBoxColumn24", dol.CurrentCell.OwningColumn.Name);
 
                 w.Pozycje_Zal2_6[0].Mr_M_Gui = "";
                 w.Pozycje_Zal2_6[1].Mp_O_Gui = "";
@@ -166,6 +174,14 @@ namespace GWOPApp.Tests
                 t.Stop();
                 Assert.StartsWith("Nie można wprowadzać wartości ujemnych", komunikaty.Single());
                 Assert.Equal("60", w.Pozycje_Zal2_6[0].Mp_O_Gui);
+                // Enter po edycji przechodzi do następnego wiersza, a siatka pokazuje nowe Ogółem.
+                dg.CurrentCell = dg["columnMr_K", 0];
+                dg.BeginEdit(true);
+                dg.EditingControl.Text = "9";
+                Wywolaj(dg, "ProcessEnterKey", Keys.Enter);
+                Application.DoEvents();
+                Assert.Equal(1, dg.CurrentCell.RowIndex);
+                Assert.Equal("14", dg["columnMr_O", 0].FormattedValue);
 
                 dg.CurrentCell = dg[0, 0];
                 Wywolaj(ctrl, "dg_6_CellClick", dg, new DataGridViewCellEventArgs(dg.Columns["Column4"].Index, 0));
@@ -266,6 +282,9 @@ namespace GWOPApp.Tests
                 Wczytaj(f, plik, l => l.BeginLoadingAttachement2FromCsv(f));
                 Assert.Equal(oczekiwane, Csv(w));
                 Assert.Equal(1, Pole<DataGridView>(f, "dg_8_WskaznikiUzytkownika").Rows.Count);
+                // FLAGI z pliku od razu zaznaczają "Nie dotyczy" tabeli 8 i wyłączają jej siatki.
+                Assert.True(Pole<CheckBox>(f, "cbZal28NieDotyczy").Checked);
+                Assert.False(Pole<Control>(f, "dg_8_WskaznikiUzytkownika").Enabled);
                 File.Delete(plik);
             });
         }

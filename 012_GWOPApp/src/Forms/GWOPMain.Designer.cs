@@ -86,6 +86,7 @@ namespace GWOPApp.Forms
             // 
             this.msMenu.Items.AddRange(new ToolStripItem[] { this.miPlik, this.miWskazniki, this.miWniosek, this.miPomoc });
             this.msMenu.Name = "msMenu";
+            this.msMenu.ShowItemToolTips = true;
             this.msMenu.TabIndex = 0;
             // 
             // tsPasek
