@@ -97,12 +97,7 @@ namespace GWOPApp.Tests
             // Mysz nad pozycją menu: Mono zgłasza MouseHover z zegara podpowiedzi paska.
             ToolStripItem plik = main.MainMenuStrip.Items["miPlik"];
             Wywolaj(main.MainMenuStrip, "OnMouseMove", new MouseEventArgs(MouseButtons.None, 0, plik.Bounds.X + 5, plik.Bounds.Y + 5, 0));
-            for (int i = 0; i < 300 && BaseForm.formPomoc.TextBoxHelp.Text != Tekst("miPlikmsMenuGWOPMain"); i++)
-            {
-                Application.DoEvents();
-                System.Threading.Thread.Sleep(10);
-            }
-            Assert.Equal(Tekst("miPlikmsMenuGWOPMain"), BaseForm.formPomoc.TextBoxHelp.Text);
+            Zalacznik2Tests.Czekaj(() => BaseForm.formPomoc.TextBoxHelp.Text == Tekst("miPlikmsMenuGWOPMain"));
             Assert.Empty(BrakujaceKlucze(main));
 
             ((ToolStripMenuItem)main.MainMenuStrip.Items["miWniosek"]).DropDownItems["miProjekt"].PerformClick();

@@ -72,7 +72,7 @@ namespace GWOPApp.Tests
             }
         }
 
-        private static void Czekaj(Func<bool> warunek)
+        internal static void Czekaj(Func<bool> warunek)
         {
             for (int i = 0; i < 500 && !warunek(); i++)
             {
