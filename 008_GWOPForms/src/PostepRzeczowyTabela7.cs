@@ -1007,8 +1007,11 @@ namespace GWOPForms {
             }
             this.BeginInvoke((MethodInvoker)delegate {
                 int iFirstDisplayed = this.dg_6.FirstDisplayedScrollingRowIndex;
+                Point oKomorka = this.dg_6.CurrentCellAddress;
                 this.cPozycjeZal26BindingSource.ResetBindings(false);
                 this.dg_6.FirstDisplayedScrollingRowIndex = iFirstDisplayed;
+                if (oKomorka.X > -1)
+                    this.dg_6.CurrentCell = this.dg_6[oKomorka.X, oKomorka.Y];
             });
         }
 
@@ -1092,7 +1095,10 @@ namespace GWOPForms {
 
         private void dg_6_Bottom_CellEndEdit(object sender, DataGridViewCellEventArgs e) {
             this.BeginInvoke((MethodInvoker)delegate {
+                Point oKomorka = this.dg_6_Bottom.CurrentCellAddress;
                 this.cPozycjeZal26AdditionalBindingSource.ResetBindings(false);
+                if (oKomorka.X > -1)
+                    this.dg_6_Bottom.CurrentCell = this.dg_6_Bottom[oKomorka.X, oKomorka.Y];
             });
         }
 

@@ -174,7 +174,8 @@ namespace GWOPApp.Tests
             p.WyliczSRW();
             Assert.Equal("25,00", p.SRW_Gui);
             p.WDW_Gui = "0";
-            Assert.Throws<DivideByZeroException>(() => p.WyliczSRW());
+            p.WyliczSRW();
+            Assert.Equal("Nie dotyczy", p.SRW_Gui);
             p.UstawNieOkreslono();
             p.WyliczSRW();
             Assert.Equal("Nie określono", p.WDW_Gui);

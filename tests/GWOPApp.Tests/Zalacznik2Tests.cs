@@ -146,7 +146,7 @@ namespace GWOPApp.Tests
                 Wywolaj(dol, "ProcessTabKey", Keys.Tab);
                 Application.DoEvents();
                 Assert.Equal("4", w.Pozycje_Zal2_6_Dodatkowe[0].Mr_K_Gui);
-                Assert.NotEqual("dataGridViewTextBoxColumn24", dol.CurrentCell.OwningColumn.Name);
+                Assert.Equal(new System.Drawing.Point(dol.Columns["dataGridViewTextBoxColumn26"].Index, 0), dol.CurrentCellAddress);
 
                 w.Pozycje_Zal2_6[0].Mr_M_Gui = "";
                 w.Pozycje_Zal2_6[1].Mp_O_Gui = "";
@@ -180,7 +180,7 @@ namespace GWOPApp.Tests
                 dg.EditingControl.Text = "9";
                 Wywolaj(dg, "ProcessEnterKey", Keys.Enter);
                 Application.DoEvents();
-                Assert.Equal(1, dg.CurrentCell.RowIndex);
+                Assert.Equal(new System.Drawing.Point(dg.Columns["columnMr_K"].Index, 1), dg.CurrentCellAddress);
                 Assert.Equal("14", dg["columnMr_O", 0].FormattedValue);
 
                 dg.CurrentCell = dg[0, 0];

@@ -101,7 +101,7 @@ namespace GWOPObj
         }
 
         /// <summary>
-        /// Kolumna 10 = (9/3)*100; zerowa wartość docelowa daje DivideByZeroException.
+        /// Kolumna 10 = (9/3)*100; zerowa wartość docelowa daje "Nie dotyczy" (jak w tabeli 8).
         /// </summary>
         public void WyliczSRW()
         {
@@ -110,6 +110,8 @@ namespace GWOPObj
                 m_strSRW = NIE_OKRESLONO;
             else if (m_strWDW.Length == 0 || strMpO.Length == 0)
                 m_strSRW = "";
+            else if (Liczba(m_strWDW) == 0)
+                m_strSRW = NIE_DOTYCZY;
             else
                 m_strSRW = Math.Round(Liczba(strMpO) / Liczba(m_strWDW) * 100, 2).ToString("0.00", PL);
         }
