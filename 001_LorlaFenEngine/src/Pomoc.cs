@@ -47,9 +47,10 @@ namespace LorlaFenEngine
         private void Pomoc_FormClosing(object sender, FormClosingEventArgs e)
         {
             //Jezeli glowny formularz zamyka program - to nie pytaj o nic i zamknij
-            m_bExitingApp = m_bExitingApp || e.CloseReason == CloseReason.FormOwnerClosing;
+            m_bExitingApp = m_bExitingApp || e.CloseReason == CloseReason.FormOwnerClosing
+                || e.CloseReason == CloseReason.WindowsShutDown || e.CloseReason == CloseReason.ApplicationExitCall;
             // Once m_bExitingApp is true it stays true, so every later close goes through. A close
-            // caused by the owner form closing also sets it.
+            // caused by the owner form closing, a logoff or shutdown, or Application.Exit also sets it.
             if (m_bExitingApp)
                 return;
             //W przeciwnym przypadku chowaj

@@ -31,7 +31,7 @@ namespace MinoZa
         /// Elements filled by XML deserialization; separate from m_dtElementy and
         /// m_lListaElementów, which are not kept in sync with it.
         /// </summary>
-        private ArrayList m_aElementy;
+        private ArrayList m_aElementy = new ArrayList();
         private DataTable m_dtElementy; 
 
          private List<CSlownikElement> m_lListaElementów = new List<CSlownikElement>();
@@ -164,10 +164,12 @@ namespace MinoZa
         {
             XmlSerializer serializer =
                 new XmlSerializer(typeof(CSlownik));
-            // The writer is not closed if serialization throws.
-            TextWriter writer = new StreamWriter(FileName);
-            serializer.Serialize(writer, this);
-            writer.Close();
+            // The writer is closed also when serialization throws.
+            using (TextWriter writer = new StreamWriter(FileName))
+            {
+                serializer.Serialize(writer, this);
+                writer.Close();
+            }
         }
 
         public static CSlownik OtworzZXML(String FileName)
@@ -175,10 +177,12 @@ namespace MinoZa
             CSlownik Object = new CSlownik();
             XmlSerializer Serializer = 
                 new XmlSerializer(typeof(CSlownik));
-            TextReader Reader = 
-                new StreamReader(FileName);
-            Object = (CSlownik)Serializer.Deserialize(Reader);
-            Reader.Close();
+            using (TextReader Reader = 
+                new StreamReader(FileName))
+            {
+                Object = (CSlownik)Serializer.Deserialize(Reader);
+                Reader.Close();
+            }
 
             Object.NazwaPliku    = FileName;
 

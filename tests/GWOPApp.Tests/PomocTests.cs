@@ -116,6 +116,13 @@ namespace GWOPApp.Tests
             Assert.Equal(Tekst("oM_TabControl1Zalacznik2Form7Zalacznik2Form"), BaseForm.formPomoc.TextBoxHelp.Text);
             Assert.Empty(BrakujaceKlucze(zal2));
 
+            // Okno zbudowane jako nie-główne nie zastępuje okna głównego ani okna pomocy.
+            Pomoc pomoc = BaseForm.formPomoc;
+            using (BaseForm inne = new BaseForm(ctx, false)) { inne.Show(); inne.Close(); }
+            Assert.Same(main, ctx.MainFormReference);
+            Assert.Same(pomoc, BaseForm.formPomoc);
+            Assert.False(pomoc.IsDisposed);
+
             main.Close();
             Assert.True(BaseForm.formPomoc.IsDisposed);
         }

@@ -2,6 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Data;
 using System.Globalization;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -150,6 +151,15 @@ namespace GWOPApp.Tests
                 new object[] { p["Priorytet VII Promocja integracji społecznej"], p["Priorytet X"], nowy.Wartosc, nowy.PARENT, p.ELEMS.Length,
                                p.DataTable.Rows.Count, p.ListaDoEdycji.Count, e.NAZWA + "|" + e.Wartosc + "|" + e.WARTOSC_2 });
             Assert.Equal("Brak słownika o nazwie 'gminy'", Assert.Throws<Exception>(() => slowniki["gminy"]).Message);
+
+            // Słownik bez elementów: zapis, brak elementu i dopisanie pierwszego.
+            string plik = Path.GetTempFileName();
+            CSlownik pusty = new CSlownik("pusty", plik);
+            pusty.ZapiszDoXML(plik);
+            Assert.Empty(CSlownik.OtworzZXML(plik).ELEMS);
+            Assert.Equal("Brak elementu w słowniku", Assert.Throws<Exception>(() => pusty["x"]).Message);
+            Assert.Same(pusty, pusty.ELEM("x", true).PARENT);
+            File.Delete(plik);
         }
 
         [Theory]

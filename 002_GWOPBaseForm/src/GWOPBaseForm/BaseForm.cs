@@ -68,7 +68,6 @@ namespace GWOPBaseForm
 
       public BaseForm(GWOPCtx.CAppContext ctx) : this(ctx, ((OMErrorHelper.CError)null))
       {
-          InitializeComponent();
       }
 
       public BaseForm(GWOPCtx.CAppContext ctx, OMErrorHelper.CError err) : this(ctx, err, true, true)
@@ -83,7 +82,7 @@ namespace GWOPBaseForm
     /// Manual start position makes Location (0,0) take effect. A form that is not maximized gets
     /// its size in OnLoad through NIE_MAKSYMALIZUJ.
     /// </summary>
-    public BaseForm(GWOPCtx.CAppContext ctx, OMErrorHelper.CError err, bool maximized, bool restore_tabcontrol) : this()
+    public BaseForm(GWOPCtx.CAppContext ctx, OMErrorHelper.CError err, bool maximized, bool restore_tabcontrol)
     {
           RestoreTabControl = restore_tabcontrol;
 
@@ -103,7 +102,7 @@ namespace GWOPBaseForm
           // also sets BK. BK forms get no FormPersistence.
           BK = this.ToString().Contains("GwaBK");
     }
-    public BaseForm(GWOPCtx.CAppContext ctx, bool IsMainForm) : this()
+    public BaseForm(GWOPCtx.CAppContext ctx, bool IsMainForm)
     {
       //
       // Required for Windows Form Designer support
@@ -112,8 +111,9 @@ namespace GWOPBaseForm
       m_objAppCtx = ctx;
       // Child forms read MainFormReference for sizing and help, so the main form must be
       // constructed first.
-      m_objAppCtx.MainFormReference = this;
-      m_bIsMainForm = true;
+      if (IsMainForm)
+        m_objAppCtx.MainFormReference = this;
+      m_bIsMainForm = IsMainForm;
     }
 
     protected override void OnClosed(EventArgs e)
@@ -179,7 +179,7 @@ namespace GWOPBaseForm
     /// This reads an auto-incremented version of the form major.minor.*. Build counts days since 1
     /// Jan 2000 and Revision counts half the seconds since midnight. new DateTime(0) is 1 Jan 0001,
     /// and AddYears(1999) moves it to 2000. Build 5000 with Revision 21600 gives 12:00:00, 5000
-    /// days later. The extra hour depends on DST now, not at build time.
+    /// days later. The extra hour depends on DST at build time, so the key stays the same all year.
     /// </summary>
     private DateTime DateCompiled ()
     {
@@ -187,7 +187,7 @@ namespace GWOPBaseForm
       DateTime compileDate = new DateTime (clrVersion.Build * TimeSpan.TicksPerDay + 
               clrVersion.Revision * 2 * TimeSpan.TicksPerSecond).AddYears (1999);
       TimeZone local = TimeZone.CurrentTimeZone;
-      if (local.IsDaylightSavingTime(DateTime.Now)) 
+      if (local.IsDaylightSavingTime(compileDate)) 
         compileDate = compileDate.AddHours(1d);
 
       return compileDate;

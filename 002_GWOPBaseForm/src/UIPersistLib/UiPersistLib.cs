@@ -54,6 +54,7 @@ namespace UIPersistLib
                     if(!htValues.ContainsKey(loop_value))
                         htValues.Add(loop_value, rk.GetValue(loop_value));
                 }
+                rk.Close();
             }
         }
 
@@ -121,8 +122,8 @@ namespace UIPersistLib
 
 
         /// <summary>
-        /// CreateSubKey opens the key, or creates it if missing, on every call. An int is stored as
-        /// a REG_DWORD.
+        /// CreateSubKey opens the key, or creates it if missing, on every call, and the key is closed
+        /// after the write. An int is stored as a REG_DWORD.
         /// </summary>
         public void Write(string fieldName, int value)
         {
@@ -130,6 +131,7 @@ namespace UIPersistLib
 
             key = Registry.CurrentUser.CreateSubKey(SubKey);
             key.SetValue(fieldName,value);
+            key.Close();
         }
 
         
@@ -139,6 +141,7 @@ namespace UIPersistLib
 
             key = Registry.CurrentUser.CreateSubKey(SubKey);
             key.SetValue(fieldName, value);
+            key.Close();
         }
 
         public string SubKey
@@ -215,8 +218,8 @@ namespace UIPersistLib
                 if (!DoNotSaveWindowsBounds)
                     if (SaveWindowState() != FormWindowState.Minimized)
                     {
-                        Profile.Write(Names.Bounds + mainFrame.Name,
-                                        mainFrame.DesktopBounds);
+                        Profile.Write(Names.Bounds + mainFrame.Name, mainFrame.WindowState == FormWindowState.Maximized ?
+                                        mainFrame.RestoreBounds : mainFrame.DesktopBounds);
                     }
                 SaveToolStripPosition();
                 int iter = 0;
@@ -423,8 +426,8 @@ namespace UIPersistLib
         }
 
         /// <summary>
-        /// ListView keys carry no control name, so all ListViews on the form share slots such as
-        /// "Column0" and the last one saved wins.
+        /// ListView keys are "&lt;list&gt;Column&lt;index&gt;", for example "lvColumn0", so each
+        /// ListView on the form keeps its own widths.
         /// </summary>
         public void RestoreColumns(Control control)
         {
@@ -433,7 +436,7 @@ namespace UIPersistLib
                 ListView lv = (ListView)control;
                 foreach (ColumnHeader column in lv.Columns)
                 {
-                    int width = Profile.ReadInt(Names.Column + column.Index);
+                    int width = Profile.ReadInt(lv.Name + Names.Column + column.Index);
                     if (width > 0)
                         column.Width = width;
                 }
@@ -515,12 +518,12 @@ namespace UIPersistLib
         }
 
         /// <summary>
-        /// The column index alone forms the key. See RestoreColumns.
+        /// The list's name and the column index form the key. See RestoreColumns.
         /// </summary>
         private void SaveColumns(ListView listView)
         {
             foreach (ColumnHeader column in listView.Columns)
-                Profile.Write(Names.Column + column.Index, column.Width);
+                Profile.Write(listView.Name + Names.Column + column.Index, column.Width);
         }
 
         private void SaveColumns(DataGridView grid)
