@@ -40,6 +40,10 @@ namespace UpdatesCommon
                 ex.ToString();
                 throw;
             }
+            finally
+            {
+                md5.Dispose();
+            }
         }
     }
 

@@ -92,7 +92,9 @@ namespace Updater
                         switch (mode)
                         {
                             case ActionMode.Update:
-                                DeleteFile(dst);
+                                // A retry finds the file already moved aside.
+                                if (File.Exists(dst))
+                                    DeleteFile(dst);
                                 File.Copy(file, dst, true);
                                 break;
                             case ActionMode.Add:

@@ -261,12 +261,13 @@ namespace GWOPForms
 
         private void lnkTabela7Window_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            WskaznikiTabela7 frm = new WskaznikiTabela7(appCtx);
-
-            // Table 7 is reloaded only when the dialog closes with OK.
-            if (frm.ShowDialog() == DialogResult.OK)
+            using (WskaznikiTabela7 frm = new WskaznikiTabela7(appCtx))
             {
-                ctrlTabela7.RefreshData();
+                // Table 7 is reloaded only when the dialog closes with OK.
+                if (frm.ShowDialog() == DialogResult.OK)
+                {
+                    ctrlTabela7.RefreshData();
+                }
             }
         }
 

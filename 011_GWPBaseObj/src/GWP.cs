@@ -39,7 +39,10 @@ namespace GWPBaseObj
                 }
 
                 // This checks every property, not just writable ones, so lists exposed through
-                // read-only properties still have their items normalised.
+                // read-only properties still have their items normalised. Indexers, such as a
+                // string's characters or a list's items, need arguments and are skipped.
+                if (prop.GetIndexParameters().Length > 0)
+                    continue;
                 IList list = prop.GetValue(obj, null) as IList;
                 if (list != null)
                 {

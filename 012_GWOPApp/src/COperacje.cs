@@ -147,6 +147,8 @@ namespace GWOPApp
                 securitySettings.PermitPrint = true;
                 
                 outputDocument.Save(FileName);
+                memoryStream.Close();
+                report.Close();
 
                 gWOPMain.Cursor = Cursors.Default;
             }
@@ -187,6 +189,7 @@ namespace GWOPApp
                 ReportClass report = GWOPRap.CRapFactory.PrzygotujWydruk(cWniosek);
 
                 OMRapHelper.RaportForm.Print(report, printer_name, copies);
+                report.Close();
 
                 gWOPMain.Cursor = Cursors.Default;
             }

@@ -59,6 +59,15 @@ namespace CrystalDecisions.CrystalReports.Engine
         }
 
         /// <summary>
+        /// Zamyka raport: zwalnia jego dane.
+        /// </summary>
+        public void Close()
+        {
+            m_dsDane.Dispose();
+            m_dsDane = new DataSet();
+        }
+
+        /// <summary>
         /// Wiersze tekstu raportu: tytuł, potem każda tabela jako siatka wyrównanych kolumn.
         /// </summary>
         internal List<string> DajWiersze()

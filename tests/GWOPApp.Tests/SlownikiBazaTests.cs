@@ -5,6 +5,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Net;
+using System.Net.NetworkInformation;
 using System.Net.Sockets;
 using System.Windows.Forms;
 
@@ -88,6 +89,13 @@ namespace GWOPApp.Tests
             DataRowCollection wiersze = Tabela("usun");
             Assert.Single(wiersze);
             Assert.Equal(3, wiersze[0]["value"]);
+
+            // Każde usunięcie oddaje połączenie do puli, więc następne nie otwiera nowego.
+            oSlownik = ZapisanySlownik("usun20", Enumerable.Range(0, 20).Select(i => "e" + i).ToArray());
+            oSlownik.Usun(m_oSql, oSlownik.ListaDoEdycji);
+            Assert.Empty(Tabela("usun20"));
+            Assert.InRange(IPGlobalProperties.GetIPGlobalProperties().GetActiveTcpConnections().Count(c => c.State == TcpState.Established
+                && c.RemoteEndPoint.ToString() == m_oSql.SERVER.Replace(',', ':')), 1, 2);
         }
 
         [Fact]

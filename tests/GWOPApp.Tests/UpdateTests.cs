@@ -124,6 +124,34 @@ namespace GWOPApp.Tests
             SprawdzZastosowane(instalacja);
         }
 
+        /// <summary>Plik zajęty przy pierwszej kopii: ponowna próba kopiuje go, choć stary już odłożono.</summary>
+        [Fact]
+        public void UpdaterPonawiaKopieZajetegoPliku()
+        {
+            string instalacja = Zestaw("inst", "b.txt", "stary b");
+            string updater = Zestaw("upd", "update/b.txt", "nowy b");
+            FileStream zajety = new FileStream(Path.Combine(updater, "update", "b.txt"), FileMode.Open, FileAccess.Read, FileShare.None);
+            new Thread(() =>
+            {
+                while (Directory.GetFiles(instalacja, "*.deleted").Length == 0)
+                    Thread.Sleep(5);
+                Thread.Sleep(30);
+                zajety.Dispose();
+            }) { IsBackground = true }.Start();
+            // Komunikat o błędzie dostaje "Ignoruj", komunikat "Aktualizacja zakończona." się zamyka.
+            using (System.Windows.Forms.Timer zegar = new System.Windows.Forms.Timer { Interval = 100 })
+            {
+                zegar.Tick += delegate
+                {
+                    foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToArray())
+                        f.DialogResult = DialogResult.Ignore;
+                };
+                zegar.Start();
+                new Updater.Updating(updater, instalacja, null, null, null).Start();
+            }
+            Assert.Equal("nowy b", File.ReadAllText(Path.Combine(instalacja, "b.txt")));
+        }
+
         private static FilesHashes Pliki(string lista)
         {
             return new FilesHashes(lista.Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries)

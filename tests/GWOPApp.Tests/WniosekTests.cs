@@ -61,6 +61,11 @@ namespace GWOPApp.Tests
             Assert.True(wniosek.Pozycje_Zal2_6[1].Row.KM_ND);
             Assert.Equal("60%", wniosek.Pozycje_Zal2_6[1].Mp_O_Gui);
             File.Delete(plik);
+
+            // Normalizacja po otwarciu schodzi w listy; napis w liście (indeksator znaków) jej nie przerywa.
+            CZal2_6Pozycja p = new CZal2_6Pozycja { Nazwa = "a\nb" };
+            GWPBaseObj.Helper.NormalizeStrings(Tuple.Create(new List<object> { "x", p }));
+            Assert.Equal("a\r\nb", p.Nazwa);
         }
 
         [Fact]

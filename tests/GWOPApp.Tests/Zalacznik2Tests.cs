@@ -289,12 +289,16 @@ namespace GWOPApp.Tests
             });
         }
 
-        /// <summary>Wniosek bez pozycji importuje bez pytania o nadpisanie.</summary>
-        [Fact]
-        public void ImportCsv_BezPozycji_BezPytania()
+        /// <summary>Wniosek bez pozycji importuje z każdego przycisku bez pytania o nadpisanie.</summary>
+        [Theory]
+        [InlineData("btnFromCsv_Click", null, "50%")]
+        [InlineData("btnFromExcel_Click", "zalacznik2.xls", "60%")]
+        [InlineData("btn1To5FromExcel_Click", "tabele1-5.xls", "23")]
+        public void Import_BezPozycji_BezPytania(string przycisk, string xls, string oczekiwana)
         {
-            string plik = Path.GetTempFileName();
-            CSVImportEksport.ExportAttachement2ToCsv(plik, OBJHelper.OtworzZXML(Dane("wniosek.xml"), true));
+            string plik = xls == null ? Path.GetTempFileName() : Path.GetFullPath(Dane(xls));
+            if (xls == null)
+                CSVImportEksport.ExportAttachement2ToCsv(plik, OBJHelper.OtworzZXML(Dane("wniosek.xml"), true));
             CWniosek pusty = new CWniosek { FLAGA_ZALACZNIK2 = true, PROJEKT_PRIORYTET = "6", PROJEKT_DZIALANIE = "6.1" };
             pusty.Pozycje_Zal2_8.Add(new CZal2_8Pozycja { Lp = "1" });
             Assert.False(pusty.SprawdzCzyIsniejaPozycjeZestawieniaDokumentow());
@@ -302,13 +306,14 @@ namespace GWOPApp.Tests
             {
                 List<string> komunikaty = new List<string>();
                 Timer t = Zegar(komunikaty, plik);
-                Wywolaj(f, "btnFromCsv_Click", null, EventArgs.Empty);
+                Wywolaj(f, przycisk, null, EventArgs.Empty);
                 Czekaj(() => !Application.OpenForms.OfType<LoadingForm>().Any());
                 t.Stop();
                 Assert.Empty(komunikaty);
-                Assert.Equal("50%", w.Pozycje_Zal2_8[0].WartoscDocelowa);
+                Assert.Equal(oczekiwana, xls == "tabele1-5.xls" ? w.Pozycje_Zal2_5[1].Mp_O : w.Pozycje_Zal2_8[0].WartoscDocelowa);
             }, pusty);
-            File.Delete(plik);
+            if (xls == null)
+                File.Delete(plik);
         }
     }
 }

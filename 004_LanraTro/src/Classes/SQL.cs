@@ -107,9 +107,11 @@ namespace LanraTro.Classes
 
             XmlSerializer ser = new XmlSerializer(o.GetType());
 
-            TextReader r = new StreamReader(filename);
-            o = (SQL)ser.Deserialize(r);
-            r.Close();
+            using (TextReader r = new StreamReader(filename))
+            {
+                o = (SQL)ser.Deserialize(r);
+                r.Close();
+            }
 
             return o;
         }

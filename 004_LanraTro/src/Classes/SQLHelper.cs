@@ -59,21 +59,23 @@ namespace LanraTro.Classes
         }
 
         /// <summary>
-        /// ExecuteNonQuery, unlike Fill, needs the connection already open.
+        /// ExecuteNonQuery, unlike Fill, needs the connection already open; it is closed again
+        /// after the query, also when the query fails.
         /// </summary>
         public void ExecuteQuery(string str)
         {
             try
             {
-                SqlConnection sqlCon = new SqlConnection(m_sqlConnectionString);
-                
-                if(sqlCon.State != System.Data.ConnectionState.Open )
+                using (SqlConnection sqlCon = new SqlConnection(m_sqlConnectionString))
                 {
-                    sqlCon.Open();
-                }
+                    if(sqlCon.State != System.Data.ConnectionState.Open )
+                    {
+                        sqlCon.Open();
+                    }
                     
-                SqlCommand oCommand = new SqlCommand(str, sqlCon);
-                oCommand.ExecuteNonQuery();
+                    SqlCommand oCommand = new SqlCommand(str, sqlCon);
+                    oCommand.ExecuteNonQuery();
+                }
             }
             catch(Exception ex)
             {

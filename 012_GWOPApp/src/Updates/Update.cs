@@ -20,7 +20,7 @@ namespace GWOPApp.Updates {
             path = Application.StartupPath;
             RegistryKey key = Registry.LocalMachine.OpenSubKey(@"Software\PelroRia S.A.\GWP", false);
             if ( key == null ) key = Registry.LocalMachine.OpenSubKey(@"Software\Wow6432Node\PelroRia S.A.\GWP", false);
-            if ( key != null ) path = (string)key.GetValue("InstallPath");
+            if ( key != null ) { path = (string)key.GetValue("InstallPath"); key.Close(); }
             tempPath = Path.Combine(Path.GetTempPath(), tempPath);
             restartPath = Application.ExecutablePath;
         }
@@ -99,7 +99,7 @@ namespace GWOPApp.Updates {
                 ex.ToString();
 				return false;
             }
-			return false;
+			return true;
         }
 
         bool CheckSwapRequired(string rootPath, FilesHashes files) {
