@@ -4,8 +4,8 @@
 # polecenie "Sprawdź aktualizacje". Serwer udostępnia folder GWOP_AKTUALIZACJE (domyślnie
 # zbudowany program, więc aktualizacji brak). Argumenty trafiają do GWOPApp (plik wniosku).
 cd "$(dirname "$0")"
-dotnet build 012_GWOPApp/GWOPApp.csproj -nologo -v q && dotnet build stubs/UpdateServer/UpdateServer.csproj -nologo -v q || exit 1
-APP=012_GWOPApp/bin/Debug/net48
+dotnet build GWOPApp/GWOPApp.csproj -nologo -v q && dotnet build stubs/UpdateServer/UpdateServer.csproj -nologo -v q || exit 1
+APP=GWOPApp/bin/Debug/net48
 mono stubs/UpdateServer/bin/Debug/net48/UpdateServer.exe "${GWOP_AKTUALIZACJE:-$APP}" 8731 &
 trap "kill $!" EXIT
 export MONO_IOMAP=all
