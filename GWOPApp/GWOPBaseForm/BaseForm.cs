@@ -66,7 +66,7 @@ namespace GWOPBaseForm
       InitializeComponent();
     }
 
-      public BaseForm(GWOPCtx.CAppContext ctx) : this(ctx, ((OMErrorHelper.CError)null))
+      public BaseForm(GWOPCtx.CAppContext ctx) : this(ctx, null)
       {
       }
 

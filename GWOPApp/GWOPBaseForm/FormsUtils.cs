@@ -150,8 +150,7 @@ namespace GWOPBaseForm
                     {
                         formType = _forms[objKey].GetType();
                     }
-                    GWOPBaseForm.BaseForm activeForm1 = (GWOPBaseForm.BaseForm)_forms[objKey];
-                    forms.Add(activeForm1);
+                    forms.Add((GWOPBaseForm.BaseForm)_forms[objKey]);
                 }
 
                 foreach (GWOPBaseForm.BaseForm activeForm in forms)
@@ -234,8 +233,7 @@ namespace GWOPBaseForm
                 {
                     activeForm = (GWOPBaseForm.BaseForm)_forms[objKey];
                 }
-                GWOPBaseForm.BaseForm activeForm1 = (GWOPBaseForm.BaseForm)_forms[objKey];
-                forms.Add(activeForm1);
+                forms.Add((GWOPBaseForm.BaseForm)_forms[objKey]);
             }
 
             if (_forms.Count >= 2)

@@ -174,9 +174,7 @@ namespace LorlaFenEngine
 
         void item_MouseHover(object sender, EventArgs e)
         {
-            string klucz = string.Empty;
-            ToolStripItem tsiSender = (ToolStripItem)sender;
-            klucz = WyliczKlucz(tsiSender);
+            string klucz = WyliczKlucz((ToolStripItem)sender);
             WyswietlPomoc(klucz);
         }
 
@@ -373,8 +371,7 @@ namespace LorlaFenEngine
         /// </summary>
         void WyswietlPomoc(string klucz)
         {
-            CSlownikElement element = null;
-            element = slownikPomoc.ELEM(klucz, true);
+            CSlownikElement element = slownikPomoc.ELEM(klucz, true);
             formPomoc.PokazPomocEx(element);
         }
 
@@ -411,8 +408,7 @@ namespace LorlaFenEngine
 
             foreach (FileInfo ah in tabAH)
             {
-                string adres = ah.FullName;
-                return adres;
+                return ah.FullName;
             }
 
             return "";

@@ -102,7 +102,7 @@ namespace LorlaFenEngine
         {
             //Dane sie bindują - to jest ustawiane za kazdym wejsciem focus albo 
             //inną kontrolką..
-            cSlownikElementBindingSource.DataSource = new CSlownikElement("", 0, ""); ;
+            cSlownikElementBindingSource.DataSource = new CSlownikElement("", 0, "");
         }
 
         void Zapisz()

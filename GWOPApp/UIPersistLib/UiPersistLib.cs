@@ -98,9 +98,7 @@ namespace UIPersistLib
         public int ReadInt(string fieldName)
         {
             int intValue = 0;
-            object objectValue;
-
-            objectValue = htValues[fieldName];
+            object objectValue = htValues[fieldName];
             if (objectValue != null)
             {
 
@@ -115,9 +113,7 @@ namespace UIPersistLib
         /// </summary>
         public string ReadString(string fieldName)
         {
-            string stringValue = (string)htValues[fieldName];
-
-            return stringValue;
+            return (string)htValues[fieldName];
         }
 
 
@@ -127,9 +123,7 @@ namespace UIPersistLib
         /// </summary>
         public void Write(string fieldName, int value)
         {
-            RegistryKey key;
-
-            key = Registry.CurrentUser.CreateSubKey(SubKey);
+            RegistryKey key = Registry.CurrentUser.CreateSubKey(SubKey);
             key.SetValue(fieldName,value);
             key.Close();
         }
@@ -137,9 +131,7 @@ namespace UIPersistLib
         
         public void Write(string fieldName, string value)
         {
-            RegistryKey key;
-
-            key = Registry.CurrentUser.CreateSubKey(SubKey);
+            RegistryKey key = Registry.CurrentUser.CreateSubKey(SubKey);
             key.SetValue(fieldName, value);
             key.Close();
         }
