@@ -20,10 +20,10 @@ namespace MinoZa
 
             // Single quotes are doubled for the Select filter; LIKE wildcards in the text are
             // still active.
-            string valurStr = (slownik_element.WARTOSC_2 ?? "").Replace("'", "''");
+            string valueStr = (slownik_element.WARTOSC_2 ?? "").Replace("'", "''");
             DataTable cSlownikDT = cSlownik.DataTable;
 
-            DataRow[] dataRows =  cSlownikDT.Select(String.Format("valuestr like '{0}'", valurStr));
+            DataRow[] dataRows =  cSlownikDT.Select(String.Format("valuestr like '{0}'", valueStr));
             return TalvoBex.Utils.TablicaDataRow2DataTable(cSlownikDT, dataRows);
         }
 
@@ -35,16 +35,11 @@ namespace MinoZa
             }
             // The text is expected to have at least three dot-separated parts; fewer parts throw
             // on indexing, and non-numeric parts throw in Convert.ToInt16.
-            string valurStr = slownik_element_dzialanie.WARTOSC_2;
-            string[] sItems = new string[4];
-            sItems  = valurStr.Split('.');
-            string d  =  sItems[1].ToString();
-            string m =  sItems[2].ToString();
+            string[] sItems = slownik_element_dzialanie.WARTOSC_2.Split('.');
             
             // Leading zeros are dropped before the two numbers are joined, e.g. "x.03.07" gives
             // "37".
-            int s =  (Convert.ToInt16(d));
-            string strVal = s.ToString() + (Convert.ToInt16(m)).ToString();
+            string strVal = Convert.ToInt16(sItems[1]).ToString() + Convert.ToInt16(sItems[2]).ToString();
 
 
             DataTable cSlownikDT = cSlownikWskazniki.DataTable;
@@ -73,7 +68,7 @@ namespace MinoZa
             DataGridViewColumn column = dataGridView.Columns[e.ColumnIndex];
 
             // object
-            object item = ((DataGridViewRow)dataGridView.Rows[e.RowIndex]).DataBoundItem;
+            object item = dataGridView.Rows[e.RowIndex].DataBoundItem;
 
             // property
             string nazwa = column.DataPropertyName;
@@ -82,9 +77,7 @@ namespace MinoZa
             poprzednia_wartosc = TalvoBex.Utils.GetValue(ref item, nazwa);
 
             // ustawienie  pustej wartości obiektu
-            string value_invalid = "";
-
-            TalvoBex.Utils.SetValidValue(value_invalid, ref item, nazwa);
+            TalvoBex.Utils.SetValidValue("", ref item, nazwa);
         }
 
     }

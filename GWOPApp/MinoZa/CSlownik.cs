@@ -101,12 +101,11 @@ namespace MinoZa
             {
                 // A null from the serializer leaves the current list untouched.
                 if (value == null) return;
-                CSlownikElement[] Elementy = (CSlownikElement[])value;
                 if (m_aElementy == null)
                     m_aElementy = new ArrayList();
                 m_aElementy.Clear();
 
-                foreach (CSlownikElement Item in Elementy)
+                foreach (CSlownikElement Item in value)
                     DodajDoListy(Item);
 
             }
@@ -174,19 +173,19 @@ namespace MinoZa
 
         public static CSlownik OtworzZXML(String FileName)
         {
-            CSlownik Object = new CSlownik();
+            CSlownik cSlownik;
             XmlSerializer Serializer = 
                 new XmlSerializer(typeof(CSlownik));
             using (TextReader Reader = 
                 new StreamReader(FileName))
             {
-                Object = (CSlownik)Serializer.Deserialize(Reader);
+                cSlownik = (CSlownik)Serializer.Deserialize(Reader);
                 Reader.Close();
             }
 
-            Object.NazwaPliku    = FileName;
+            cSlownik.NazwaPliku    = FileName;
 
-            return (Object);
+            return (cSlownik);
         }
 
         public static CSlownik OtworzZXML(String dicName,String dicXML)
@@ -265,7 +264,7 @@ namespace MinoZa
             return tekst == null ? null : tekst.Replace("'", "''");
         }
 
-        public void ZapiszDoBazy(LanraTro.Classes.SQL m_oSql)
+        public void ZapiszDoBazy(LanraTro.Classes.SQL oSql)
         {
 
 
@@ -280,14 +279,14 @@ namespace MinoZa
                     {
                         // insert -> trza odczytać retrun valuye
                         string strQuery = String.Format(" [dbo].[OM_InsertDictElem] '{0}' , '{1}' , '{2}' ", ZabezpieczTekst(NazwaSlownika), ZabezpieczTekst(cSlownikElement.NAZWA), ZabezpieczTekst(cSlownikElement.WARTOSC_2));
-                        DataSet dsReturned = m_oSql.SQLOper.ProvideDataSet(strQuery);
+                        DataSet dsReturned = oSql.SQLOper.ProvideDataSet(strQuery);
                         cSlownikElement.Wartosc = Convert.ToInt32(dsReturned.Tables[0].Rows[0][0]);
                     }
                     else
                     {
                         // update -> execute only
                         string strQuery = String.Format(" [dbo].[OM_UpdateDictElem] '{3}' , '{0}' , '{1}' , '{2}' ", ZabezpieczTekst(NazwaSlownika), ZabezpieczTekst(cSlownikElement.NAZWA), ZabezpieczTekst(cSlownikElement.WARTOSC_2), cSlownikElement.Wartosc);
-                        m_oSql.SQLOper.ExecuteQuery(strQuery);
+                        oSql.SQLOper.ExecuteQuery(strQuery);
                     }
                 }
                 
@@ -295,14 +294,14 @@ namespace MinoZa
 
         }
 
-        public void Usun(LanraTro.Classes.SQL m_oSql, List<CSlownikElement> list)
+        public void Usun(LanraTro.Classes.SQL oSql, List<CSlownikElement> list)
         {
             // Entries are removed by their numeric value within this dictionary's name; entries
             // still at 0 match no stored id.
             foreach (CSlownikElement cSlownikElement in list)
             {
                 string strQuery = String.Format(" [dbo].[OM_DeleteDictElem] '{1}' , '{0}' ", cSlownikElement.Wartosc, ZabezpieczTekst(NazwaSlownika));
-                m_oSql.SQLOper.ExecuteQuery(strQuery);
+                oSql.SQLOper.ExecuteQuery(strQuery);
             }
         }
 

@@ -101,11 +101,10 @@ namespace LanraTro.Classes
 
         static public SQL OpenConfig(string filename)
         {
-            // This instance only supplies the type; the deserialized object replaces it.
             // Attributes missing from the file keep their "" defaults.
-            SQL o = new SQL();
+            SQL o;
 
-            XmlSerializer ser = new XmlSerializer(o.GetType());
+            XmlSerializer ser = new XmlSerializer(typeof(SQL));
 
             using (TextReader r = new StreamReader(filename))
             {
@@ -118,9 +117,7 @@ namespace LanraTro.Classes
 
         static public SQL OpenConfig()
         {
-            string filename = ProvideFileName();
-
-            return OpenConfig(filename);
+            return OpenConfig(ProvideFileName());
         }
 
         /// <summary>
@@ -138,8 +135,7 @@ namespace LanraTro.Classes
             
             foreach(FileInfo fl in oFiles)
             {
-                string strFileName = fl.FullName;
-                return strFileName;
+                return fl.FullName;
             }
 
             return "";
