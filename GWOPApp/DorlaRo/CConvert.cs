@@ -9,19 +9,19 @@ namespace DorlaRo
         /// Produces a zero-padded year.month.day form, e.g. 5 March 2024 becomes "2024.03.05";
         /// StringToDate reads the same layout back.
         /// </summary>
-        public static string DateToString( DateTime m_dtData )
+        public static string DateToString( DateTime dtData )
         {
-            return String.Format( "{0:0000}.{1:00}.{2:00}", m_dtData.Year, m_dtData.Month, m_dtData.Day );
+            return String.Format( "{0:0000}.{1:00}.{2:00}", dtData.Year, dtData.Month, dtData.Day );
         }
         //---------------------------------------------------
-        public static string NullableDateToString( DateTime? m_dtData )
+        public static string NullableDateToString( DateTime? dtData )
         {
             // A missing date is written as the literal "NULL", which StringToNullableDate maps
             // back to null.
-            if ( m_dtData == null )
+            if ( dtData == null )
                 return "NULL";
 
-            return DateToString( (DateTime) m_dtData );
+            return DateToString( (DateTime) dtData );
         }
         /// <summary>
         /// Konwertuje napis postaci rrrr.mm.dd do daty
@@ -35,14 +35,14 @@ namespace DorlaRo
             {
                 // Splits on SEPARATOR, so the parts are taken in year, month, day order; any parts
                 // after the third are ignored.
-                Array lista = wartosc.Split( SEPARATOR );
+                string[] lista = wartosc.Split( SEPARATOR );
                 // A missing part, non-numeric text or an impossible date such as "2023.02.30" ends
                 // up here and is rethrown with its message kept.
                 try
                 {
-                    int nRok = Convert.ToInt32( lista.GetValue( 0 ) );
-                    int nMiesiac = Convert.ToInt32( lista.GetValue( 1 ) );
-                    int nDzien = Convert.ToInt32( lista.GetValue( 2 ) );
+                    int nRok = Convert.ToInt32( lista[0] );
+                    int nMiesiac = Convert.ToInt32( lista[1] );
+                    int nDzien = Convert.ToInt32( lista[2] );
 
                     retData = new DateTime( nRok, nMiesiac, nDzien );
                 }
@@ -92,33 +92,33 @@ namespace DorlaRo
         /// <summary>
         /// Konwersja decimal [zz,ggghh, itd ...] na napis - [zzggghh, itd ...]
         /// </summary>
-        /// <param name="m_dWartosc"></param>
+        /// <param name="dWartosc"></param>
         /// <returns></returns>
-        public static string DecimalToString( decimal m_dWartosc )
+        public static string DecimalToString( decimal dWartosc )
         {
             // Amounts are sent as whole hundredths, e.g. 12.34 becomes "1234"; Convert.ToInt64
             // rounds any finer fraction to the nearest hundredth.
-            return Convert.ToInt64( m_dWartosc * 100 ).ToString();
+            return Convert.ToInt64( dWartosc * 100 ).ToString();
         }
-        public static string NullableDecimalToString( decimal? m_dWartosc )
+        public static string NullableDecimalToString( decimal? dWartosc )
         {
             // A missing amount gives an empty string here, not "NULL".
-            if ( m_dWartosc == null )
+            if ( dWartosc == null )
                 return "";
 
-            return String.Format( "{0}", Convert.ToInt64( m_dWartosc * 100 ) );
+            return String.Format( "{0}", Convert.ToInt64( dWartosc * 100 ) );
         }
         public static decimal StringToDecimal( string wartosc )
         {
             // Reverses DecimalToString, e.g. "1234" becomes 12.34.
-            return Convert.ToDecimal( Convert.ToDecimal( wartosc ) / 100 );
+            return Convert.ToDecimal( wartosc ) / 100;
         }
         public static decimal? StringToNullableDecimal( string wartosc )
         {
             if ( wartosc == "NULL" || wartosc == "" )
                 return null;
 
-            return Convert.ToDecimal( Convert.ToDecimal( wartosc ) / 100 );
+            return Convert.ToDecimal( wartosc ) / 100;
         }
         public static uint? StringToNullableUInt( string wartosc )
         {
@@ -127,7 +127,7 @@ namespace DorlaRo
 
             // The text must be a whole number of hundredths; the division drops the remainder, so
             // "1299" gives 12.
-            return Convert.ToUInt32( Convert.ToUInt32( wartosc ) / 100 );
+            return Convert.ToUInt32( wartosc ) / 100;
         }
         /// <summary>
         /// Konstanta do podziału napisu na części

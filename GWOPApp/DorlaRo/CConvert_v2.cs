@@ -14,27 +14,27 @@ namespace DorlaRo
             if ( wartosc == "" )
                 return 0;
 
-            return Convert.ToDecimal( Convert.ToDecimal( wartosc ) / 100 );
+            return Convert.ToDecimal( wartosc ) / 100;
         }
-        public static string DecimalToString( decimal m_dWartosc )
+        public static string DecimalToString( decimal dWartosc )
         {
-            if ( m_dWartosc == 0 )
+            if ( dWartosc == 0 )
                 return "";
 
-            return String.Format( "{0}", Convert.ToInt64( m_dWartosc * 100 ) );
+            return String.Format( "{0}", Convert.ToInt64( dWartosc * 100 ) );
         }
         //---------------------------------------------------
-        public static string NullableDecimalToString( decimal? m_dWartosc )
+        public static string NullableDecimalToString( decimal? dWartosc )
         {
-            if ( m_dWartosc == null )
+            if ( dWartosc == null )
                 return "NULL";
 
             // Zero maps to "" so that StringToNullableDecimal reads it back as 0, while null stays
             // "NULL".
-            if ( m_dWartosc == 0 && m_dWartosc != null )
+            if ( dWartosc == 0 )
                 return "";
 
-            return String.Format( "{0}", Convert.ToInt64( m_dWartosc * 100 ) );
+            return String.Format( "{0}", Convert.ToInt64( dWartosc * 100 ) );
         }
         //---------------------------------------------------
         public static decimal? StringToNullableDecimal( string wartosc )
@@ -45,20 +45,20 @@ namespace DorlaRo
             if ( wartosc == "" )
                 return 0;
 
-            return Convert.ToDecimal( Convert.ToDecimal( wartosc ) / 100 );
+            return Convert.ToDecimal( wartosc ) / 100;
         }
         //---------------------------------------------------
-        public static string NullableDecimalPREC10ToString( decimal? m_dWartosc )
+        public static string NullableDecimalPREC10ToString( decimal? dWartosc )
         {
-            if ( m_dWartosc == null )
+            if ( dWartosc == null )
                 return "NULL";
 
-            if ( m_dWartosc == 0 && m_dWartosc != null )
+            if ( dWartosc == 0 )
                 return "";
 
             // Scales by ten billion so up to ten decimal places survive, e.g. 1.5 becomes
             // "15000000000".
-            return String.Format( "{0}", Convert.ToInt64( m_dWartosc * 10000000000 ) );
+            return String.Format( "{0}", Convert.ToInt64( dWartosc * 10000000000 ) );
         }
         //---------------------------------------------------
         public static decimal? StringToNullableDecimalPREC10( string wartosc )
@@ -70,7 +70,7 @@ namespace DorlaRo
                 return 0;
 
             // Reverses the ten-billionths scaling, e.g. "15000000000" becomes 1.5.
-            return Convert.ToDecimal( Convert.ToDecimal( wartosc ) / 10000000000 );
+            return Convert.ToDecimal( wartosc ) / 10000000000;
         }
         //---------------------------------------------------
         public static DateTime? StringToNullableDate( string wartosc )
@@ -83,24 +83,24 @@ namespace DorlaRo
             return CConvert.StringToDate( wartosc );
         }
         //---------------------------------------------------
-        public static string NullableDateToString( DateTime? m_dtData )
+        public static string NullableDateToString( DateTime? dtData )
         {
-            if ( m_dtData == null )
+            if ( dtData == null )
                 return "NULL";
 
-            return CConvert.DateToString( (DateTime) m_dtData );
+            return CConvert.DateToString( (DateTime) dtData );
         }
         //---------------------------------------------------
-        public static string NullableIntToString( int? m_nWartosc )
+        public static string NullableIntToString( int? nWartosc )
         {
-            if ( m_nWartosc == null )
+            if ( nWartosc == null )
                 return "NULL";
 
             // Zero is written as "" and read back as 0 by StringToNullableInt.
-            if ( m_nWartosc == 0 && m_nWartosc != null )
+            if ( nWartosc == 0 )
                 return "";
 
-            return String.Format( "{0}", m_nWartosc );
+            return String.Format( "{0}", nWartosc );
         }
         //---------------------------------------------------
         public static int? StringToNullableInt( string wartosc )

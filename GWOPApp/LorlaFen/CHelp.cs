@@ -11,9 +11,9 @@ namespace LorlaFen
             location = Path.GetDirectoryName(location);
             DirectoryInfo dir = new DirectoryInfo(location + @"\Help");
             FileInfo[] fiArr = dir.GetFiles("index.htm");
-            // GetValue(0) throws when no file in Help matches the pattern, so a missing index
+            // fiArr[0] throws when no file in Help matches the pattern, so a missing index
             // surfaces as an exception here.
-            FileInfo index = (FileInfo)fiArr.GetValue(0);
+            FileInfo index = fiArr[0];
             return index.FullName;
         }
         public static string DajIndeks(string file_name)
@@ -22,7 +22,7 @@ namespace LorlaFen
             location = Path.GetDirectoryName(location);
             DirectoryInfo dir = new DirectoryInfo(location + @"\Help");
             FileInfo[] fiArr = dir.GetFiles(file_name);
-            FileInfo index = (FileInfo)fiArr.GetValue(0);
+            FileInfo index = fiArr[0];
             return index.FullName;
         }
         public static string DajSciezke(byte[] bytes, string name)
