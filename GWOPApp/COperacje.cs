@@ -48,9 +48,7 @@ namespace GWOPApp
         {
             try
             {
-                CWniosek wniosek = new CWniosek();
-                wniosek = OBJHelper.OtworzZXML(filename, true);
-                return wniosek;
+                return OBJHelper.OtworzZXML(filename, true);
             }
             catch
             {
@@ -127,10 +125,7 @@ namespace GWOPApp
 
                 Stream memoryStream =OMRapHelper.RaportForm.Export2PDFStream(report);
 
-                PdfDocument outputDocument;
-
-                PdfDocument inputDocument = PdfReader.Open(memoryStream);
-                outputDocument = inputDocument;
+                PdfDocument outputDocument = PdfReader.Open(memoryStream);
 
                 // Protect
                 PdfSecuritySettings securitySettings = outputDocument.SecuritySettings;

@@ -44,7 +44,7 @@ namespace Updater
             this.StartPosition = FormStartPosition.CenterScreen;
             this.Text = "Aktualizacja...";
             this.Shown += new EventHandler(this.ProgressForm_Shown);
-            this.FormClosing += new FormClosingEventHandler(this.MainForm_FormClosing);
+            this.FormClosing += new FormClosingEventHandler(this.ProgressForm_FormClosing);
             this.ResumeLayout(false);
 
         }
@@ -60,7 +60,7 @@ namespace Updater
             InitializeComponent();
         }
 
-        private void MainForm_FormClosing(object sender, FormClosingEventArgs e)
+        private void ProgressForm_FormClosing(object sender, FormClosingEventArgs e)
         {
             // Don't allow to close by pressing X button
             e.Cancel = true;
@@ -91,7 +91,7 @@ namespace Updater
 
         public new void Close()
         {
-            this.FormClosing -= new FormClosingEventHandler(this.MainForm_FormClosing);
+            this.FormClosing -= new FormClosingEventHandler(this.ProgressForm_FormClosing);
             base.Close();
         }
 

@@ -42,9 +42,7 @@ namespace Updater
             if (view != null)
                 view.SetTotalItems(TotalItems);
 
-            string path = null;
-
-            path = Path.Combine(srcPath, "add");
+            string path = Path.Combine(srcPath, "add");
             if (Directory.Exists(path) &&
                 Directory.GetFiles(path, "*.*", SearchOption.AllDirectories).Length > 0)
             {

@@ -46,7 +46,6 @@ namespace GWOPApp.Updates {
                 return false;
             } catch ( Exception ex ) {
                 Trace.WriteLine(string.Format("UPDATE: app: Exception: {0}", ex));
-                ex.ToString();
                 return false;
             }
 
@@ -73,8 +72,7 @@ namespace GWOPApp.Updates {
                 progress.SetTotalItems(diffApp.TotalItems);
                 progress.Show();
 
-                int r = -1;
-                r = GetFilesToTemp("app", "add", diffApp.ToAdd, progress);
+                int r = GetFilesToTemp("app", "add", diffApp.ToAdd, progress);
                 Trace.WriteLine(string.Format("UPDATE: app: prepared files to add: {0}", r));
                 r = GetFilesToTemp("app", "update", diffApp.ToUpdate, progress);
                 Trace.WriteLine(string.Format("UPDATE: app: prepared files to update: {0}", r));
@@ -96,7 +94,6 @@ namespace GWOPApp.Updates {
             } catch ( Exception ex ) {
                 Trace.WriteLine(string.Format("UPDATE: app: Exception: " + ex.ToString()));
                 if ( progress != null && progress.Visible ) progress.Close();
-                ex.ToString();
 				return false;
             }
 			return true;
@@ -108,9 +105,8 @@ namespace GWOPApp.Updates {
                 try {
                     using ( FileStream fs = new FileStream(filePath, FileMode.Create) )
                         fs.Close();
-                } catch ( Exception ex ) {
+                } catch ( Exception ) {
                     Trace.WriteLine(string.Format("UPDATE: swap required by '{0}'", file.Name));
-                    ex.ToString();
                     return true;
                 }
             }
@@ -169,7 +165,7 @@ namespace GWOPApp.Updates {
             MessageBox.Show(@"Aktualizacja wymaga ponownego uruchomienia aplikacji.", "Aktualizacja", MessageBoxButtons.OK, MessageBoxIcon.Information);
             string args = Convert.ToBase64String(System.Text.Encoding.Unicode.GetBytes(path));
             args = args + " " + Convert.ToBase64String(System.Text.Encoding.Unicode.GetBytes(restartPath));
-            Trace.WriteLine(string.Format("UPDATE: launching updater from temp"));
+            Trace.WriteLine("UPDATE: launching updater from temp");
             Process.Start(dest, args);
             Environment.Exit(1);
         }

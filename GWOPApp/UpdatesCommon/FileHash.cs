@@ -35,11 +35,6 @@ namespace UpdatesCommon
 
 
             }
-            catch (Exception ex)
-            {
-                ex.ToString();
-                throw;
-            }
             finally
             {
                 md5.Dispose();

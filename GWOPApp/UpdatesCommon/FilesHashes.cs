@@ -18,8 +18,7 @@ namespace UpdatesCommon
             get
             {
                 // Returns the first match, or null when no entry has this name.
-                FileHash found = Find(f => (f.Name == filePath));
-                return found;
+                return Find(f => f.Name == filePath);
             }
         }
 
