@@ -134,53 +134,53 @@ namespace GWOPForms {
 
         public void FillWithZeros() {
             //wypelnij wszystkie pola 0 lub nie dotyczy
-            foreach (CZal2_6Pozycja cZal25 in this.m_wniosek.Pozycje_Zal2_6_TylkoWidoczne) {
-                if (string.IsNullOrEmpty(cZal25.WDW_Gui)) {
-                    cZal25.WDW_Gui = cZal25.Row.Mode == CWniosek.TypeOfRow6.Percent ? "0%" : "0";
+            foreach (CZal2_6Pozycja pozycja in this.m_wniosek.Pozycje_Zal2_6_TylkoWidoczne) {
+                if (string.IsNullOrEmpty(pozycja.WDW_Gui)) {
+                    pozycja.WDW_Gui = pozycja.Row.Mode == CWniosek.TypeOfRow6.Percent ? "0%" : "0";
                 }
-                if (string.IsNullOrEmpty(cZal25.Mr_K_Gui)) {
-                    cZal25.Mr_K_Gui = cZal25.Row.Mode == CWniosek.TypeOfRow6.Percent ? "0%" : "0";
+                if (string.IsNullOrEmpty(pozycja.Mr_K_Gui)) {
+                    pozycja.Mr_K_Gui = pozycja.Row.Mode == CWniosek.TypeOfRow6.Percent ? "0%" : "0";
                 }
-                if (string.IsNullOrEmpty(cZal25.Mr_M_Gui)) {
-                    cZal25.Mr_M_Gui = cZal25.Row.Mode == CWniosek.TypeOfRow6.Percent ? "0%" : "0";
+                if (string.IsNullOrEmpty(pozycja.Mr_M_Gui)) {
+                    pozycja.Mr_M_Gui = pozycja.Row.Mode == CWniosek.TypeOfRow6.Percent ? "0%" : "0";
                 }
-                if ((string.IsNullOrEmpty(cZal25.Mr_O_Gui) && cZal25.Row.KM_ND == true) || (string.IsNullOrEmpty(cZal25.Mr_O_Gui) && cZal25.Row.KM_ND == false && cZal25.Row.Mode == CWniosek.TypeOfRow6.Percent)) {
-                    cZal25.Mr_O_Gui = cZal25.Row.Mode == CWniosek.TypeOfRow6.Percent ? "0%" : "0";
+                if ((string.IsNullOrEmpty(pozycja.Mr_O_Gui) && pozycja.Row.KM_ND == true) || (string.IsNullOrEmpty(pozycja.Mr_O_Gui) && pozycja.Row.KM_ND == false && pozycja.Row.Mode == CWniosek.TypeOfRow6.Percent)) {
+                    pozycja.Mr_O_Gui = pozycja.Row.Mode == CWniosek.TypeOfRow6.Percent ? "0%" : "0";
                 }
-                if (string.IsNullOrEmpty(cZal25.Mp_K_Gui)) {
-                    cZal25.Mp_K_Gui = cZal25.Row.Mode == CWniosek.TypeOfRow6.Percent ? "0%" : "0";
+                if (string.IsNullOrEmpty(pozycja.Mp_K_Gui)) {
+                    pozycja.Mp_K_Gui = pozycja.Row.Mode == CWniosek.TypeOfRow6.Percent ? "0%" : "0";
                 }
-                if (string.IsNullOrEmpty(cZal25.Mp_M_Gui)) {
-                    cZal25.Mp_M_Gui = cZal25.Row.Mode == CWniosek.TypeOfRow6.Percent ? "0%" : "0";
+                if (string.IsNullOrEmpty(pozycja.Mp_M_Gui)) {
+                    pozycja.Mp_M_Gui = pozycja.Row.Mode == CWniosek.TypeOfRow6.Percent ? "0%" : "0";
                 }
-                if ((string.IsNullOrEmpty(cZal25.Mp_O_Gui) && cZal25.Row.KM_ND == true) || (string.IsNullOrEmpty(cZal25.Mp_O_Gui) && cZal25.Row.KM_ND == false && cZal25.Row.Mode == CWniosek.TypeOfRow6.Percent)) {
-                    cZal25.Mp_O_Gui = cZal25.Row.Mode == CWniosek.TypeOfRow6.Percent ? "0%" : "0";
+                if ((string.IsNullOrEmpty(pozycja.Mp_O_Gui) && pozycja.Row.KM_ND == true) || (string.IsNullOrEmpty(pozycja.Mp_O_Gui) && pozycja.Row.KM_ND == false && pozycja.Row.Mode == CWniosek.TypeOfRow6.Percent)) {
+                    pozycja.Mp_O_Gui = pozycja.Row.Mode == CWniosek.TypeOfRow6.Percent ? "0%" : "0";
                 }
             }
 
             this.dg_6.Refresh();
 
-            foreach (CZal2_6Pozycja cZal25 in this.m_wniosek.Pozycje_Zal2_6_Dodatkowe) {
-                if (string.IsNullOrEmpty(cZal25.WDW_Gui)) {
-                    cZal25.WDW_Gui = cZal25.Row.Mode == CWniosek.TypeOfRow6.Percent ? "0%" : "0";
+            foreach (CZal2_6Pozycja pozycja in this.m_wniosek.Pozycje_Zal2_6_Dodatkowe) {
+                if (string.IsNullOrEmpty(pozycja.WDW_Gui)) {
+                    pozycja.WDW_Gui = pozycja.Row.Mode == CWniosek.TypeOfRow6.Percent ? "0%" : "0";
                 }
-                if (string.IsNullOrEmpty(cZal25.Mr_K_Gui)) {
-                    cZal25.Mr_K_Gui = cZal25.Row.Mode == CWniosek.TypeOfRow6.Percent ? "0%" : "0";
+                if (string.IsNullOrEmpty(pozycja.Mr_K_Gui)) {
+                    pozycja.Mr_K_Gui = pozycja.Row.Mode == CWniosek.TypeOfRow6.Percent ? "0%" : "0";
                 }
-                if (string.IsNullOrEmpty(cZal25.Mr_M_Gui)) {
-                    cZal25.Mr_M_Gui = cZal25.Row.Mode == CWniosek.TypeOfRow6.Percent ? "0%" : "0";
+                if (string.IsNullOrEmpty(pozycja.Mr_M_Gui)) {
+                    pozycja.Mr_M_Gui = pozycja.Row.Mode == CWniosek.TypeOfRow6.Percent ? "0%" : "0";
                 }
-                if (string.IsNullOrEmpty(cZal25.Mr_O_Gui)) {
-                    cZal25.Mr_O_Gui = cZal25.Row.Mode == CWniosek.TypeOfRow6.Percent ? "0%" : "0";
+                if (string.IsNullOrEmpty(pozycja.Mr_O_Gui)) {
+                    pozycja.Mr_O_Gui = pozycja.Row.Mode == CWniosek.TypeOfRow6.Percent ? "0%" : "0";
                 }
-                if (string.IsNullOrEmpty(cZal25.Mp_K_Gui)) {
-                    cZal25.Mp_K_Gui = cZal25.Row.Mode == CWniosek.TypeOfRow6.Percent ? "0%" : "0";
+                if (string.IsNullOrEmpty(pozycja.Mp_K_Gui)) {
+                    pozycja.Mp_K_Gui = pozycja.Row.Mode == CWniosek.TypeOfRow6.Percent ? "0%" : "0";
                 }
-                if (string.IsNullOrEmpty(cZal25.Mp_M_Gui)) {
-                    cZal25.Mp_M_Gui = cZal25.Row.Mode == CWniosek.TypeOfRow6.Percent ? "0%" : "0";
+                if (string.IsNullOrEmpty(pozycja.Mp_M_Gui)) {
+                    pozycja.Mp_M_Gui = pozycja.Row.Mode == CWniosek.TypeOfRow6.Percent ? "0%" : "0";
                 }
-                if (string.IsNullOrEmpty(cZal25.Mp_O_Gui)) {
-                    cZal25.Mp_O_Gui = cZal25.Row.Mode == CWniosek.TypeOfRow6.Percent ? "0%" : "0";
+                if (string.IsNullOrEmpty(pozycja.Mp_O_Gui)) {
+                    pozycja.Mp_O_Gui = pozycja.Row.Mode == CWniosek.TypeOfRow6.Percent ? "0%" : "0";
                 }
             }
 
@@ -968,9 +968,9 @@ namespace GWOPForms {
         private void dg_6_CellBeginEdit(object sender, DataGridViewCellCancelEventArgs e) {
             if (e.ColumnIndex > -1 && e.RowIndex > -1) {
                 DataGridViewColumn column = ((DataGridView)sender).Columns[e.ColumnIndex];
-                CZal2_6Pozycja cZal25Pozycja = (CZal2_6Pozycja)((DataGridView)sender).Rows[e.RowIndex].DataBoundItem;
+                CZal2_6Pozycja pozycja = (CZal2_6Pozycja)((DataGridView)sender).Rows[e.RowIndex].DataBoundItem;
 
-                if (!cZal25Pozycja.Row.IsEditable(column.DataPropertyName)) {
+                if (!pozycja.Row.IsEditable(column.DataPropertyName)) {
                     e.Cancel = true;
                 }
             }
@@ -996,10 +996,10 @@ namespace GWOPForms {
         private void dg_6_CellEndEdit(object sender, DataGridViewCellEventArgs e) {
             if (e.ColumnIndex > -1 && e.RowIndex > -1) {
                 DataGridViewColumn column = ((DataGridView)sender).Columns[e.ColumnIndex];
-                CZal2_6Pozycja cZal25Pozycja = (CZal2_6Pozycja)((DataGridView)sender).Rows[e.RowIndex].DataBoundItem;
+                CZal2_6Pozycja pozycja = (CZal2_6Pozycja)((DataGridView)sender).Rows[e.RowIndex].DataBoundItem;
                 if (Convert.ToString(((DataGridView)sender)[e.ColumnIndex, e.RowIndex].Value).Contains("-")) {
-                    if(cZal25Pozycja.Row.IsDecimal( column.DataPropertyName)
-                        || cZal25Pozycja.Row.IsInteger(column.DataPropertyName)) {
+                    if(pozycja.Row.IsDecimal( column.DataPropertyName)
+                        || pozycja.Row.IsInteger(column.DataPropertyName)) {
                         ((DataGridView)sender)[e.ColumnIndex, e.RowIndex].Value = (((DataGridView)sender)[e.ColumnIndex, e.RowIndex].Value.ToString()).Replace("-","");
                         MessageBox.Show("Nie można wprowadzać wartości ujemnych! Wartość została skorygowana na wartość dodatnią!", "Uwaga", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }
@@ -1018,8 +1018,8 @@ namespace GWOPForms {
         private void dg_6_CellPainting(object sender, DataGridViewCellPaintingEventArgs e) {
             if (e.ColumnIndex > -1 && e.RowIndex > -1) {
                 DataGridViewColumn column = ((DataGridView)sender).Columns[e.ColumnIndex];
-                CZal2_6Pozycja cZal25Pozycja = (CZal2_6Pozycja)((DataGridView)sender).Rows[e.RowIndex].DataBoundItem;
-                if (!cZal25Pozycja.Row.IsEditable(column.DataPropertyName))
+                CZal2_6Pozycja pozycja = (CZal2_6Pozycja)((DataGridView)sender).Rows[e.RowIndex].DataBoundItem;
+                if (!pozycja.Row.IsEditable(column.DataPropertyName))
                     e.CellStyle.BackColor = Color.LightGray;
             }
         }
@@ -1027,7 +1027,7 @@ namespace GWOPForms {
         private void dg_6_DataError(object sender, DataGridViewDataErrorEventArgs e) {
             var curentCell = ((DataGridView)sender).Rows[e.RowIndex].Cells[e.ColumnIndex];
 
-            if (e.Exception != null && e.Exception.ToString().Contains("Nie dotyczy")) {
+            if (e.Exception != null && e.Exception.ToString().Contains(CZal2_6Pozycja.NIE_DOTYCZY)) {
                 e.Cancel=true;
                 return;
             }
@@ -1068,9 +1068,9 @@ namespace GWOPForms {
         private void dg_6_Bottom_CellBeginEdit(object sender, DataGridViewCellCancelEventArgs e) {
             if (e.ColumnIndex > -1 && e.RowIndex > -1) {
                 DataGridViewColumn column = ((DataGridView)sender).Columns[e.ColumnIndex];
-                CZal2_6Pozycja cZal25Pozycja = (CZal2_6Pozycja)((DataGridView)sender).Rows[e.RowIndex].DataBoundItem;
+                CZal2_6Pozycja pozycja = (CZal2_6Pozycja)((DataGridView)sender).Rows[e.RowIndex].DataBoundItem;
 
-                if (!cZal25Pozycja.Row.IsEditable(column.DataPropertyName)) {
+                if (!pozycja.Row.IsEditable(column.DataPropertyName)) {
                     e.Cancel = true;
                 }
             }

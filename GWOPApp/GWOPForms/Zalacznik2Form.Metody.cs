@@ -208,7 +208,7 @@ namespace GWOPForms
             DataGridViewCell cop = ((DataGridView)sender).Rows[e.RowIndex].Cells[e.ColumnIndex];
 
             // Errors whose text mentions "Nie dotyczy" are cancelled silently, with no message.
-            if (e.Exception != null && e.Exception.ToString().Contains("Nie dotyczy"))
+            if (e.Exception != null && e.Exception.ToString().Contains(CZal2_6Pozycja.NIE_DOTYCZY))
             {
                 e.Cancel = true;
 
@@ -388,14 +388,14 @@ namespace GWOPForms
                 return;
             }
 
-            SaveFileDialog ofd = new SaveFileDialog();
+            SaveFileDialog sfd = new SaveFileDialog();
 
-            ofd.InitialDirectory = Const.DefaultPath;
-            ofd.Filter = "Pliki CSV (*.csv)|*.csv|Wszystkie (*.*)|*.*";
+            sfd.InitialDirectory = Const.DefaultPath;
+            sfd.Filter = "Pliki CSV (*.csv)|*.csv|Wszystkie (*.*)|*.*";
 
-            if (ofd.ShowDialog(this) == DialogResult.OK)
+            if (sfd.ShowDialog(this) == DialogResult.OK)
             {
-                string fileName = ofd.FileName;
+                string fileName = sfd.FileName;
 
                 try
                 {
